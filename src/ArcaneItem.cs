@@ -28,8 +28,8 @@ public class ArcaneItem : MonoBehaviour
     }
 	
 	/// <summary>
-	/// Every direction branch moves the same +100 units per second along world z, so the role's
-	/// facing does not steer the arrow. A direction outside the four cases leaves it still for that
+	/// Every direction branch moves 100 units per second along the arrow's own forward axis, the
+	/// role's facing copied in Start. A direction outside the four cases leaves it still for that
 	/// frame.
 	/// </summary>
 	void Update ()
@@ -38,16 +38,16 @@ public class ArcaneItem : MonoBehaviour
         switch (dir)
         {
             case RoleDirection.Front:
-                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.World);
+                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.Self);
                 break;
             case RoleDirection.Back:
-                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.World);
+                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.Self);
                 break;
             case RoleDirection.Left:
-                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.World);
+                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.Self);
                 break;
             case RoleDirection.Right:
-                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.World);
+                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.Self);
                 break;
             default: break;
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Util;
 
 /// <summary>
 /// Boss that walks one grid cell at a time, smashes crates and stones ahead of it, turns toward the

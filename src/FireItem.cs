@@ -24,21 +24,21 @@ public class FireItem : MonoBehaviour
 
     void Update()
     {
-        // All branches translate +z at 100 units per second, whatever the direction.
+        // Each branch flies along the arrow's own forward axis (the role's facing, set in Start).
         RoleDirection dir = ComponentFactory.inputManager.GetRoleDirection();
         switch (dir)
         {
             case RoleDirection.Front:
-                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.World);
+                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.Self);
                 break;
             case RoleDirection.Back:
-                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.World);
+                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.Self);
                 break;
             case RoleDirection.Left:
-                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.World);
+                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.Self);
                 break;
             case RoleDirection.Right:
-                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.World);
+                this.gameObject.transform.Translate(new Vector3(0f, 0f, 100f * Time.deltaTime), Space.Self);
                 break;
             default: break;
         }

@@ -161,6 +161,11 @@ public class GUIHomePage : MonoBehaviour {
 				{
 					Config.currentMode = GameMode.Storage;
 				}
+
+				if(GUI.Button(highScoreRect,string.Empty,highscoreStyle) == true)
+				{
+					Config.currentMode = GameMode.HighScore;
+				}
 			}
 		}
 		else

@@ -191,7 +191,8 @@ public class GUIPass : MonoBehaviour
 				Application.LoadLevel("WaitScene");
 			}
 			//下一关
-			if(Config.currentLevel%15!=14&&Config.currentLevel!=60)
+			// World 4 runs from 45 to 60, so 59 is not a world's end.
+			if((Config.currentLevel%15!=14||Config.currentLevel>45)&&Config.currentLevel!=60)
 			{
 			if(GUI.Button(passBtnRect,"",passStyle))
 			{

@@ -95,7 +95,8 @@ public class GUISelectWorld : MonoBehaviour
                     }
 
                 }
-                else
+                // A mouse-up on the Enter button is left for OnGUI, which runs after Update.
+                else if (!playBtnRect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)))
                 {
                     iTween.MoveTo(camera.gameObject, camearCurrentVector, 2);
                     isMove = false;
