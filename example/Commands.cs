@@ -76,9 +76,36 @@ public static partial class Host
 		}
 		int index = 0;
 		next = at + 1;
+		Vector2 model;
+		if (ModelPoint(a[at], out model)) return model;
 		if (a.Length > at + 1 && int.TryParse(a[at + 1], out index) && a[0] == "click") next++;
 		else index = 0;
 		return Find(a[at], index).rect.center;
+	}
+
+	// A 3D model the camera sees (a world on world select), by its object's name.
+	static bool ModelPoint(string name, out Vector2 p)
+	{
+		p = Vector2.zero;
+		GameObject go = GameObject.Find(name), cam = GameObject.FindGameObjectWithTag("MainCamera");
+		if (go == null || go.collider == null || cam == null || cam.camera == null) return false;
+		Vector3 s = cam.camera.WorldToScreenPoint(go.collider.bounds.center);
+		p = new Vector2(s.x, Screen.height - s.y);
+		return true;
+	}
+
+	static string Models()
+	{
+		StringBuilder sb = new StringBuilder();
+		GameObject cam = GameObject.FindGameObjectWithTag("MainCamera");
+		if (cam == null || cam.camera == null || !cam.camera.enabled || FieldMap() != null) return "";
+		foreach (GameObject go in Player.SceneObjects(false))
+		{
+			Vector2 p;
+			if (go.collider != null && ModelPoint(go.name, out p) && p.x >= 0 && p.x < Screen.width && p.y >= 0 && p.y < Screen.height)
+				sb.AppendLine("  model " + go.name + " at " + p);
+		}
+		return sb.ToString();
 	}
 
 	static string Click(string[] a)
@@ -140,6 +167,7 @@ public static partial class Host
 		foreach (GuiDraw d in GUI.draws) sb.AppendLine("  " + d);
 		string map = FieldMap();
 		if (map != null) sb.Append(map);
+		sb.Append(Models());
 		for (; shownLog < Player.log.Count; shownLog++) sb.AppendLine("  > " + Player.log[shownLog]);
 		return sb.ToString();
 	}
