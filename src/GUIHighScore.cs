@@ -81,6 +81,8 @@ public class GUIHighScore : MonoBehaviour {
 		totalscore = GameData.GetInt (GameKey.Score.ToString());
 	}
 	void Reset(){
+		ischuangguan = true;
+		userMode = "0";
 		highMode = "0";
 		highIndex = "0";
 		chuangguanIndex = 1;
