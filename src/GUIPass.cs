@@ -354,7 +354,8 @@ public class GUIPass : MonoBehaviour
 		totalScore+=score;
 		GameData.SetInt(GameKey.Score.ToString(),totalScore);
 		//结果计算，包含通关记录跟分数计算
-		gold=(int)(baseMoney+baseMoney*GameData.GetFloat(GameKey.LianjinBili.ToString()));
+		// LianjinBili starts at 1 (no bonus) and each upgrade adds 0.1, as GUIStorage writes it.
+		gold=(int)(baseMoney+baseMoney*(GameData.GetFloat(GameKey.LianjinBili.ToString(),1)-1));
 		//金币计算
 		totalGold=GameData.GetInt(GameKey.Gold.ToString());
 		totalGold+=gold;

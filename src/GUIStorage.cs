@@ -828,7 +828,7 @@ public class GUIStorage : MonoBehaviour {
 							GUI.DrawTexture(hechengBtnRects[i],hechengnoBtn);
 						}
 						GUI.Label(lianyao1NumRects[i],"x2",itemTextStyle);
-						GUI.Label(lianyao2NumRects[i],"x2",itemTextStyle);
+						GUI.Label(lianyao2NumRects[i],"x3",itemTextStyle);
 						GUI.Label(lianyao3NumRects[i],"x2",itemTextStyle);
 						break;
 					}
