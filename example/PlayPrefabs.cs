@@ -49,6 +49,8 @@ public static partial class Host
 	static void PlayPrefabs()
 	{
 		pre.Clear();
+		// The defeat screen's animation: frames it loads as a whole folder and ends on the fifth.
+		for (int i = 0; i < 5; i++) Player.RegisterResource("Textures/DeadAnim/dead" + i, Placeholder("Textures/DeadAnim/dead" + i));
 		Type[] none = new Type[0];
 		Type[] particles = { typeof(ParticleEmitter) };
 		// Map pieces of worlds 1-4 (the arenas of world 5 use them too): name, tag, box, solid, script.
@@ -72,6 +74,7 @@ public static partial class Host
 		Pre(null, "lihua", null, Vector3.zero, 0, false, particles);
 		Pre("GameResource/chitexiao", "chitexiao", null, Vector3.zero, 0, false, particles);
 		Pre("Items/FireBomb", "FireBomb", null, Vector3.zero, 0, false, particles);
+		Pre("Items/ArcaneBomb", "ArcaneBomb", null, Vector3.zero, 0, false, particles);
 		Pre("Items/MoboItem", "MoboItem", "MoBaoItem", new Vector3(0, 2, 0), 0, false, typeof(ParticleEmitter), typeof(MoBaoItem));
 		foreach (string t in new[] { "Boss2Tip", "Boss3Tip", "Boss4Tip1", "Boss4Tip2" })
 			Pre("Tips/" + t, t, null, new Vector3(0, 30, 0), 0, false, typeof(MeshRenderer));

@@ -78,10 +78,11 @@ public static partial class Host
 	// (bottom), columns from x = 0 (left); then the HUD facts. Null outside a level.
 	static string FieldMap()
 	{
-		if (Application.loadedLevelName != "GamePlayScene" || GameObject.FindGameObjectWithTag("Person") == null) return null;
+		if (Application.loadedLevelName != "GamePlayScene") return null;
 		int cols = Config.currentWorld == 5 ? 30 : 20, rows = Config.currentWorld == 5 ? 25 : 15;
 		char[,] cell = new char[rows, cols];
 		int[,] rank = new int[rows, cols];
+		int marked = 0;
 		foreach (GameObject go in Player.SceneObjects(false))
 		{
 			string key = go.tag, m;
@@ -91,7 +92,9 @@ public static partial class Host
 			if (x < 0 || z < 0 || x >= cols || z >= rows || (cell[z, x] != '\0' && rank[z, x] >= m[1])) continue;
 			cell[z, x] = m[0];
 			rank[z, x] = m[1];
+			marked++;
 		}
+		if (marked == 0) return null;
 		StringBuilder sb = new StringBuilder("  field (top row is the highest z; x grows to the right):\n");
 		for (int z = rows - 1; z >= 0; z--)
 		{
@@ -100,10 +103,11 @@ public static partial class Host
 			sb.AppendLine();
 		}
 		sb.AppendLine("  (# wall T tree ~ water B box S stone C crystal D door M mage m monster X boss f/i/l/d fire/ice/light/dark trap F/I/L/K their plates o ice block c chest k key r rune)");
-		Vector3 p = GameObject.FindGameObjectWithTag("Person").transform.position;
+		GameObject mage = GameObject.FindGameObjectWithTag("Person");
 		InputManager im = ComponentFactory.inputManager;
-		sb.Append("  mage at column " + Mathf.RoundToInt(p.x / 10) + ", row " + Mathf.RoundToInt(p.z / 10));
-		if (im != null) sb.Append(", facing " + im.GetRoleDirection());
+		int mx = mage == null ? -1 : Mathf.RoundToInt(mage.transform.position.x / 10), mz = mage == null ? -1 : Mathf.RoundToInt(mage.transform.position.z / 10);
+		if (mx < 0 || mz < 0 || mx >= cols || mz >= rows) sb.Append("  mage not on the field");
+		else sb.Append("  mage at column " + mx + ", row " + mz + (im != null ? ", facing " + im.GetRoleDirection() : ""));
 		sb.Append("; crystals " + Config.cystalCount + "; gold " + GameData.GetInt(GameKey.Gold.ToString()));
 		if (Config.currentItemList.Count > 0) sb.Append("; runes on: " + string.Join(",", Config.currentItemList));
 		for (int i = 1; i <= 4; i++)

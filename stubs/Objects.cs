@@ -232,7 +232,7 @@ namespace UnityEngine
 			{
 				if (enabledValue == value) return;
 				enabledValue = value;
-				if (this is MonoBehaviour && gameObjectRef.activeInHierarchy && Player.IsLive(this))
+				if (this is MonoBehaviour && gameObjectRef != null && gameObjectRef.activeInHierarchy && Player.IsLive(this))
 					Player.Call(this, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
