@@ -367,6 +367,9 @@ public class GUIPass : MonoBehaviour
 	//存储游戏关卡状态
 	void MissionComplete(int currentLevel,string levelStatus)
 	{
+		// Opening the next level leaves it as it is when it is open or cleared already.
+		List<int> status=currentLevel<=14?Config.world_one_status:currentLevel<=29?Config.world_two_status:currentLevel<=44?Config.world_three_status:Config.world_four_status;
+		if(levelStatus=="1"&&status[currentLevel-Mathf.Min(currentLevel/15,3)*15]>0) return;
 		// World strings hold one status digit per level at every second character, separated by
 		// '#', e.g. "2#1#0#..."; the digit is swapped in place.
 		string lvl=string.Empty;
