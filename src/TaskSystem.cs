@@ -24,6 +24,7 @@ public class TaskSystem : MonoBehaviour
 		
 		Config.cystalCount = 0;
 		Config.is2DMap = false;
+		Config.is2DMapLock = false;
 		// 清掉之前添加到集合中的数据
 		LocalCache.ClearMonsterVectorArray ();
 		LocalCache.ClearPersonAndMasterPostion ();
