@@ -46,8 +46,8 @@ public class BossChestAnim : MonoBehaviour
             }
         }
 
-        // Sets BloodGamePass every frame once 3 seconds have passed.
-        if (Time.time - gameTime > 3f)
+        // Sets BloodGamePass once, 3 seconds on, so the rune shop opened from it stays open.
+        if (Time.time - gameTime > 3f && Config.currentMode == GameMode.None)
         {
             Config.currentMode = GameMode.BloodGamePass;
         }

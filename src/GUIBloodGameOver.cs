@@ -315,7 +315,8 @@ public class GUIBloodGameOver : MonoBehaviour {
 				GUI.Label(itemNumRect[i], "x" + itemTexture[i].GetNum(), numStyle);
 			}
 		}
-		else
+		// The rune shop keeps the pass screen as it was: its rewards are rolled once.
+		else if (Config.currentMode != GameMode.Item)
 		{
 		    isFirst = true;
 		}
