@@ -98,6 +98,7 @@ public static partial class Host
 		// The mage: the mesh with its three materials, the stun stars, the Potence glow.
 		GameObject role = Pre("Person/role", "role", "Person", Off(0, 0.1825867f), 0, false, typeof(Animator), typeof(RoleAnim));
 		Box(role, new Vector3(4, 20, 4), false);
+		role.transform.rotation = Quaternion.Euler(0, -90, 0); // facing Left, as InputManager starts it
 		Sub(role, "Person_sub", "Person_sub", typeof(SkinnedMeshRenderer)).renderer.materials = Mats("Role/", 3);
 		Sub(role, "Yun", "Yun", typeof(MeshRenderer), typeof(Yun)).renderer.enabled = false;
 		Sub(role, "PotenceItem", "PotenceItem", typeof(ParticleEmitter)).particleEmitter.emit = false;
