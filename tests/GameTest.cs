@@ -13,6 +13,8 @@ public abstract class GameTest : IDisposable
 	{
 		PlayerPrefs.FilePath = prefs;
 		AndroidDevice.Reset();
+		// Monsters and drops roll dice: a fixed seed makes every run the same.
+		UnityEngine.Random.seed = 7;
 		Host.Boot();
 	}
 
