@@ -368,8 +368,9 @@ public class GUIPass : MonoBehaviour
 	void MissionComplete(int currentLevel,string levelStatus)
 	{
 		// Opening the next level leaves it as it is when it is open or cleared already.
-		List<int> status=currentLevel<=14?Config.world_one_status:currentLevel<=29?Config.world_two_status:currentLevel<=44?Config.world_three_status:Config.world_four_status;
-		if(levelStatus=="1"&&status[currentLevel-Mathf.Min(currentLevel/15,3)*15]>0) return;
+		List<int>[] worlds={Config.world_one_status,Config.world_two_status,Config.world_three_status,Config.world_four_status};
+		int world=Mathf.Min(currentLevel/15,3);
+		if(levelStatus=="1"&&worlds[world][currentLevel-world*15]>0) return;
 		// World strings hold one status digit per level at every second character, separated by
 		// '#', e.g. "2#1#0#..."; the digit is swapped in place.
 		string lvl=string.Empty;
