@@ -17,14 +17,8 @@ public class BloodTests : GameTest
 	// The boss's hit points, as the play screen's HUD line prints them.
 	static int Hp() => int.Parse(System.Text.RegularExpressions.Regex.Match(Run("show"), @" hp (\d+)").Groups[1].Value);
 
-	// Through WaitScene to the arena's help page; Arena also skips it, glides and closes the gift dialog.
-	static void Enter(int level)
-	{
-		Config.sceneStatus = 0; Config.currentWorld = 5; Config.currentLevel = level;
-		Application.LoadLevel("WaitScene");
-		Run("wait 1");
-	}
-	static void Arena(int level) { Enter(level); Run("click help_btn_tiaoguo", "wait 5", "click zengsongCloseStyle"); }
+	// An arena with its help skipped, the camera's glide over and the gift dialog closed.
+	static void Arena(int level) { Enter(5, level); Run("click help_btn_tiaoguo", "wait 5", "click zengsongCloseStyle"); }
 
 	// Takes the monsters away where they are not what a test is about.
 	static void Clear() { foreach (GameObject m in Monsters) Object.Destroy(m); Run("wait 1f"); }
@@ -48,14 +42,13 @@ public class BloodTests : GameTest
 		return done();
 	}
 
-	static void Walk(string dir, float cells) { for (int i = 0; i < Mathf.Abs(Mathf.RoundToInt(cells)); i++) Run("hold " + dir + "Style 0.1", "wait 0.6"); }
 
 	[Fact]
 	public void B1_GiftDialogRunesAndMonsters()
 	{
 		Random.seed = 1;
 		GameData.SetInt("Fire", 2);
-		Enter(0);
+		Enter(5, 0);
 		Assert.NotNull(Drawn("help_boss_chengbao"));
 		Run("click help_btn_tiaoguo", "wait 5");
 		Assert.NotNull(Drawn("zengsongCloseStyle"));
@@ -92,8 +85,8 @@ public class BloodTests : GameTest
 		int runes = Sum(GameKey.Potence, 6);
 		Assert.True(Until(() => Find("rune") != null, 20));
 		Vector3 d = (Find("rune").transform.position - Mage.position) / 10;
-		Walk(d.z > 0 ? "front" : "back", d.z);
-		Walk(d.x > 0 ? "right" : "left", d.x);
+		Step(d.z > 0 ? "front" : "back", Mathf.Abs(Mathf.RoundToInt(d.z)));
+		Step(d.x > 0 ? "right" : "left", Mathf.Abs(Mathf.RoundToInt(d.x)));
 		Assert.Null(Find("rune"));
 		Assert.Equal(runes + 1, Sum(GameKey.Potence, 6));
 	}
@@ -134,7 +127,7 @@ public class BloodTests : GameTest
 		Assert.True(Until(() => Find("Boss2Tip") != null, 11));
 		Assert.True(GameObject.FindGameObjectWithTag("Yun").renderer.enabled);
 		Vector3 was = Mage.position;
-		Walk("right", 1);
+		Step("right", 1);
 		Assert.Equal(was, Mage.position);
 		Transform b = Boss.transform;
 		Vector3 p;

@@ -8,15 +8,10 @@ public class HazardTests : GameTest
 	// Level 1 from WaitScene, the help skipped, the camera's glide over.
 	static void Play()
 	{
-		Config.sceneStatus = 0;
-		Config.currentWorld = 1;
-		Config.currentLevel = 0;
-		Application.LoadLevel("WaitScene");
-		Run("wait 1", "key F12", "wait 6");
+		Enter(1, 0);
+		Run("key F12", "wait 6");
 	}
 
-	// Holds a direction button for n cells and lets the last one finish.
-	static void Walk(string dir, int n) { Run(FormattableString.Invariant($"hold {dir}Style {n * 0.5 - 0.4}"), "wait 0.6"); }
 
 	// Steps toward a trap until it strikes; returns the time it did.
 	static float Hit(string dir, Func<bool> struck)

@@ -157,11 +157,7 @@ public class MenuTests : GameTest
 		Assert.Equal(GameMode.HomePage, Config.currentMode);
 		Assert.NotNull(Drawn("play"));
 
-		Config.sceneStatus = 0;
-		Config.currentWorld = 1;
-		Config.currentLevel = 0;
-		Application.LoadLevel("WaitScene");
-		Run("wait 1");
+		Enter(1, 0);
 		Assert.Equal("GamePlayScene", Application.loadedLevelName);
 		Assert.Equal(GameMode.Help, Config.currentMode);
 	}

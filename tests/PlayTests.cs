@@ -8,19 +8,15 @@ public class PlayTests : GameTest
 	// Starts a level from WaitScene, skips its help with F12 and waits out the camera's glide.
 	static void Play(int world, int level)
 	{
-		Config.sceneStatus = 0;
-		Config.currentWorld = world;
-		Config.currentLevel = level;
-		Application.LoadLevel("WaitScene");
-		Run("wait 1", "key F12", "wait 5");
+		Enter(world, level);
+		Run("key F12", "wait 5");
 	}
 
 	// Walks a route such as "R3 B1": a direction (Front, Back, Left, Right) and a number of cells.
 	static void Walk(string route)
 	{
 		foreach (string s in route.Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
-			for (int i = int.Parse(s.Substring(1)); i > 0; i--)
-				Run("hold " + (s[0] == 'F' ? "front" : s[0] == 'B' ? "back" : s[0] == 'L' ? "left" : "right") + "Style 0.1", "wait 0.6");
+			Step(s[0] == 'F' ? "front" : s[0] == 'B' ? "back" : s[0] == 'L' ? "left" : "right", int.Parse(s.Substring(1)));
 	}
 
 	static Vector3 Pos(string tag) { return GameObject.FindGameObjectWithTag(tag).transform.position; }

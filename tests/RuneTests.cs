@@ -13,17 +13,10 @@ public class RuneTests : GameTest
 	{
 		foreach (string r in runes) GameData.SetInt(r, each);
 		Random.seed = 1;
-		Config.sceneStatus = 0; Config.currentWorld = 1; Config.currentLevel = 0;
-		Application.LoadLevel("WaitScene");
-		Run("wait 1", "key F12", "wait 6");
+		Enter(1, 0);
+		Run("key F12", "wait 6");
 	}
 
-	// One cell takes 0.5 s; a hold keeps walking.
-	static void Walk(string dir, int cells)
-	{
-		int t = cells * 5 - 4;
-		Run("hold " + dir + "Style " + t / 10 + "." + t % 10, "wait 0.6");
-	}
 
 	static string Btn(string rune) { return char.ToLower(rune[0]) + rune.Substring(1) + "Btn"; }
 	static GameObject Tagged(string tag) { return GameObject.FindGameObjectWithTag(tag); }
