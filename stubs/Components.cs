@@ -33,13 +33,11 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		static int nextId = 1;
-		static Dictionary<long, Collider> ids = new Dictionary<long, Collider>();
 		internal int id;
 		public bool enabled = true;
 		public bool isTrigger;
-		public Collider() { id = nextId++; ids[id] = this; }
-		internal override void Copied() { id = nextId++; ids[id] = this; }
-		internal static Collider byId(long id) { Collider c; return ids.TryGetValue(id, out c) ? c : null; }
+		public Collider() { id = nextId++; }
+		internal override void Copied() { id = nextId++; }
 		internal virtual Vector3 localCenter { get { return Vector3.zero; } }
 		internal virtual Vector3 localSize { get { return Vector3.one; } }
 		// The world box: the local box moved, turned by quarter turns and scaled with its object.

@@ -31,10 +31,10 @@ namespace UnityEngine
 	public static class Physics
 	{
 		// Trigger enter and exit between overlapping boxes, at least one of them a trigger.
-		internal static void Step(HashSet<long> touching)
+		// touching holds last step's pairs by key; it is replaced by this step's.
+		internal static void Step(Dictionary<long, KeyValuePair<Collider, Collider>> touching)
 		{
 			List<Collider> all = new List<Collider>(Player.Colliders());
-			HashSet<long> now = new HashSet<long>();
 			Dictionary<long, KeyValuePair<Collider, Collider>> pairs = new Dictionary<long, KeyValuePair<Collider, Collider>>();
 			foreach (Collider a in all)
 			{
@@ -45,27 +45,26 @@ namespace UnityEngine
 					if (a == b || a.gameObject == b.gameObject || (b.isTrigger && b.id < a.id)) continue;
 					if (!ba.Intersects(b.bounds)) continue;
 					long key = Math.Min(a.id, b.id) * 1000000L + Math.Max(a.id, b.id);
-					now.Add(key);
 					pairs[key] = new KeyValuePair<Collider, Collider>(a, b);
 				}
 			}
-			foreach (long key in now)
-				if (!touching.Contains(key))
+			foreach (long key in pairs.Keys)
+				if (!touching.ContainsKey(key))
 				{
 					Collider a = pairs[key].Key, b = pairs[key].Value;
 					a.gameObject.SendMessage("OnTriggerEnter", b);
 					if (b != null && a != null) b.gameObject.SendMessage("OnTriggerEnter", a);
 				}
-			foreach (long key in touching)
-				if (!now.Contains(key))
+			foreach (KeyValuePair<long, KeyValuePair<Collider, Collider>> old in touching)
+				if (!pairs.ContainsKey(old.Key))
 				{
-					Collider a = Collider.byId(key / 1000000L), b = Collider.byId(key % 1000000L);
+					Collider a = old.Value.Key, b = old.Value.Value;
 					if (a == null || b == null || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy) continue;
 					a.gameObject.SendMessage("OnTriggerExit", b);
 					b.gameObject.SendMessage("OnTriggerExit", a);
 				}
 			touching.Clear();
-			touching.UnionWith(now);
+			foreach (KeyValuePair<long, KeyValuePair<Collider, Collider>> p in pairs) touching.Add(p.Key, p.Value);
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }

@@ -24,7 +24,7 @@ namespace UnityEngine
 		static List<Object> destroyAtEnd = new List<Object>();
 		static List<KeyValuePair<float, Object>> destroyLater = new List<KeyValuePair<float, Object>>();
 		static float fixedAccumulator;
-		static HashSet<long> touching = new HashSet<long>();
+		static Dictionary<long, KeyValuePair<Collider, Collider>> touching = new Dictionary<long, KeyValuePair<Collider, Collider>>();
 		static Queue<Action> inputQueue = new Queue<Action>();
 		static Queue<Action> messages = new Queue<Action>();
 
