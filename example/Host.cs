@@ -94,11 +94,6 @@ public static partial class Host
 	// The game keeps its state in statics: a fresh start sets them as a fresh process would.
 	static void ResetStatics()
 	{
-		foreach (Type t in typeof(Config).Assembly.GetTypes())
-		{
-			if (t.IsGenericTypeDefinition || t.Name.StartsWith("<") || t.Name.StartsWith("MapWorld")) continue;
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
-		}
 		foreach (KeyValuePair<Type, Dictionary<FieldInfo, object>> kv in initial)
 			foreach (KeyValuePair<FieldInfo, object> f in kv.Value) f.Key.SetValue(null, Copy(f.Value));
 	}
