@@ -25,26 +25,31 @@ public static partial class Host
 	// A new scene object with its components, whose inspector fields are filled.
 	public static GameObject Obj(string name, string tag, params Type[] components)
 	{
-		GameObject go = new GameObject(name);
-		if (tag != null) go.tag = tag;
-		foreach (Type t in components) Fill(go.AddComponent(t));
-		return go;
+		return With(new GameObject(name), tag, components);
 	}
 
+	// A child, parented before its components are added, so that under a prefab they stay asleep.
 	public static GameObject Child(GameObject parent, string name, string tag, params Type[] components)
 	{
-		GameObject go = Obj(name, tag, components);
+		GameObject go = new GameObject(name);
 		go.transform.parent = parent.transform;
 		go.transform.localPosition = Vector3.zero;
+		return With(go, tag, components);
+	}
+
+	// A prefab: taken out of the scene before its components are added, so none of them wakes,
+	// and registered under its Resources path, if it has one.
+	public static GameObject Prefab(string path, string name, string tag, params Type[] components)
+	{
+		GameObject go = With(Player.MakeAsset(new GameObject(name)), tag, components);
+		if (path != null) Player.RegisterResource(path, go);
 		return go;
 	}
 
-	// A prefab: kept out of the scene and registered under its Resources path, if it has one.
-	public static GameObject Prefab(string path, string name, string tag, params Type[] components)
+	static GameObject With(GameObject go, string tag, Type[] components)
 	{
-		GameObject go = Obj(name, tag, components);
-		Player.MakeAsset(go);
-		if (path != null) Player.RegisterResource(path, go);
+		if (tag != null) go.tag = tag;
+		foreach (Type t in components) Fill(go.AddComponent(t));
 		return go;
 	}
 

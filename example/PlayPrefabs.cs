@@ -12,30 +12,14 @@ public static partial class Host
 	// Where prefab instances wait until a script moves them: off the field, apart from each other.
 	static Vector3 Off(float x, float y) { return new Vector3(x, y, -400); }
 
-	// A prefab: taken out of the scene before its components are added, so none of them wakes.
-	// cell > 0 gives it a box of cell x 20 x cell (a trigger unless solid), tall enough that
-	// everything standing on or flying over a cell meets it.
+	// A prefab placed where its instances wait. cell > 0 gives it a box of cell x 20 x cell (a
+	// trigger unless solid), tall enough that everything standing on or flying over a cell meets it.
 	static GameObject Pre(string path, string name, string tag, Vector3 at, float cell, bool solid, params Type[] comps)
 	{
-		GameObject go = new GameObject(name);
-		Player.MakeAsset(go);
-		if (tag != null) go.tag = tag;
+		GameObject go = Prefab(path, name, tag, comps);
 		go.transform.position = at;
-		foreach (Type t in comps) Fill(go.AddComponent(t));
 		if (cell > 0) Box(go, new Vector3(cell, 20, cell), !solid);
-		if (path != null) Player.RegisterResource(path, go);
 		pre[name] = go;
-		return go;
-	}
-
-	// A child of a prefab, parented first so its components stay asleep too.
-	static GameObject Sub(GameObject parent, string name, string tag, params Type[] comps)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		go.transform.localPosition = Vector3.zero;
-		if (tag != null) go.tag = tag;
-		foreach (Type t in comps) Fill(go.AddComponent(t));
 		return go;
 	}
 
@@ -99,9 +83,9 @@ public static partial class Host
 		GameObject role = Pre("Person/role", "role", "Person", Off(0, 0.1825867f), 0, false, typeof(Animator), typeof(RoleAnim));
 		Box(role, new Vector3(4, 20, 4), false);
 		role.transform.rotation = Quaternion.Euler(0, -90, 0); // facing Left, as InputManager starts it
-		Sub(role, "Person_sub", "Person_sub", typeof(SkinnedMeshRenderer)).renderer.materials = Mats("Role/", 3);
-		Sub(role, "Yun", "Yun", typeof(MeshRenderer), typeof(Yun)).renderer.enabled = false;
-		Sub(role, "PotenceItem", "PotenceItem", typeof(ParticleEmitter)).particleEmitter.emit = false;
+		Child(role, "Person_sub", "Person_sub", typeof(SkinnedMeshRenderer)).renderer.materials = Mats("Role/", 3);
+		Child(role, "Yun", "Yun", typeof(MeshRenderer), typeof(Yun)).renderer.enabled = false;
+		Child(role, "PotenceItem", "PotenceItem", typeof(ParticleEmitter)).particleEmitter.emit = false;
 
 		// Monsters: the ordinary one, the blood trial's melee ("short") and shooter ("long").
 		GameObject ice = Pre(null, "IceBox", null, Off(100, 3), 0, false, typeof(IceBox));
@@ -114,8 +98,8 @@ public static partial class Host
 		for (int i = 1; i <= 4; i++)
 		{
 			GameObject b = Pre(null, "Boss" + i, "Boss" + i, Off(70, 1.2f), 8, false, typeof(Animation), ai[i - 1]);
-			Sub(b, "Boss" + i + "_sub", "Boss" + i + "_sub", typeof(SkinnedMeshRenderer));
-			if (i == 1) Sub(b, "Boss1_kuangbao", "Boss1_kuangbao", typeof(MeshRenderer)).renderer.enabled = false;
+			Child(b, "Boss" + i + "_sub", "Boss" + i + "_sub", typeof(SkinnedMeshRenderer));
+			if (i == 1) Child(b, "Boss1_kuangbao", "Boss1_kuangbao", typeof(MeshRenderer)).renderer.enabled = false;
 		}
 
 		// Shots: small triggers that fly from the mage, the shooters and the sky.
