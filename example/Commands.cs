@@ -98,7 +98,7 @@ public static partial class Host
 	{
 		StringBuilder sb = new StringBuilder();
 		GameObject cam = GameObject.FindGameObjectWithTag("MainCamera");
-		if (cam == null || cam.camera == null || !cam.camera.enabled || FieldMap() != null) return "";
+		if (cam == null || cam.camera == null || !cam.camera.enabled) return "";
 		foreach (GameObject go in Player.SceneObjects(false))
 		{
 			Vector2 p;
@@ -166,8 +166,7 @@ public static partial class Host
 		sb.AppendLine("scene " + Application.loadedLevelName + ", mode " + Config.currentMode + ", time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + (Time.timeScale == 0 ? " (paused)" : ""));
 		foreach (GuiDraw d in GUI.draws) sb.AppendLine("  " + d);
 		string map = FieldMap();
-		if (map != null) sb.Append(map);
-		sb.Append(Models());
+		sb.Append(map ?? Models());
 		for (; shownLog < Player.log.Count; shownLog++) sb.AppendLine("  > " + Player.log[shownLog]);
 		return sb.ToString();
 	}
