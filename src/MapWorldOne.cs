@@ -135,7 +135,8 @@ public class MapWorldOne {
 	public static int[,] Level15_layer1 = Copy(Level3_layer1);
 	public static int[,] Level15_layer2 = Copy(Level3_layer2);
 
-	static int[,] Copy(int[,] map) {
+	// Each level gets its own array of a shared layout.
+	public static int[,] Copy(int[,] map) {
 		return (int[,])map.Clone();
 	}
 }
