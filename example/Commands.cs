@@ -167,6 +167,8 @@ public static partial class Host
 		foreach (GuiDraw d in GUI.draws) sb.AppendLine("  " + d);
 		string map = FieldMap();
 		sb.Append(map ?? Models());
+		GameObject map2D = GameObject.FindGameObjectWithTag("Camera2D");
+		if (map2D != null && map2D.camera != null && map2D.camera.enabled) sb.AppendLine("  2D map on: camera over (" + map2D.transform.position.x + ", " + map2D.transform.position.z + "), size " + map2D.camera.orthographicSize);
 		for (; shownLog < Player.log.Count; shownLog++) sb.AppendLine("  > " + Player.log[shownLog]);
 		return sb.ToString();
 	}

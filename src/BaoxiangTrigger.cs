@@ -54,9 +54,9 @@ public class BaoxiangTrigger : MonoBehaviour
 
         if (col.gameObject.tag == ElementTag.Person.ToString())
         {
-            // Random.Range with ints excludes the max, so the roll is 1..200. Ranges in
-            // randomChestList should cover that span; an uncovered roll gives an empty name.
-            itemName = RandomRune(Config.randomChestList, 1, 201);
+            // Random.Range with ints excludes the max, so the roll is 1..300, the whole of
+            // randomChestList.
+            itemName = RandomRune(Config.randomChestList, 1, 301);
             // InfoTip is looked up by name only once and then cached, so the object must stay
             // named "InfoTip" and exist when the first chest is opened.
             if (tipObject == null)

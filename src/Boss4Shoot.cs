@@ -4,7 +4,7 @@ public class Boss4Shoot : MonoBehaviour
 {
     void Start()
     {
-        // Fixed flight height of 6.5; moves +z at 40 units per second and dies after 6 seconds.
+        // Fixed flight height of 6.5; moves along its own forward axis at 40 units per second and dies after 6 seconds.
         this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x, 6.5f, this.gameObject.transform.position.z);
 
         //6秒自动释放销毁
@@ -13,7 +13,7 @@ public class Boss4Shoot : MonoBehaviour
 
     void Update()
     {
-        this.gameObject.transform.Translate(new Vector3(0f, 0f, 40f * Time.deltaTime), Space.World);
+        this.gameObject.transform.Translate(new Vector3(0f, 0f, 40f * Time.deltaTime), Space.Self);
     }
 
     void OnTriggerEnter(Collider col)

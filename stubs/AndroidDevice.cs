@@ -107,7 +107,7 @@ namespace UnityEngine
 			return JsonSerializer.Serialize(new Dictionary<string, string> {
 				{ "userName", e.playerName }, { "ranking", (rank + 1).ToString() }, { "score", e.score.ToString() },
 				{ "level", e.level }, { "deadTimes", e.deadtimes },
-				{ "bossKills", trial != null ? trial.level : "0" }, { "killMonsterNum", trial != null ? trial.score.ToString() : "0" } });
+				{ "bossKills", trial != null ? trial.level : "0" }, { "killMonsterNum", trial != null ? trial.deadtimes : "0" } });
 		}
 	}
 }

@@ -106,11 +106,16 @@ namespace UnityEngine
 		public static GUISkin skin = new GUISkin();
 		static Rect focusedField;
 		static bool hasFocus;
+		static string keyboardText = "";
+		static bool fieldDrawn;
 
 		internal static void Reset() { draws.Clear(); hasFocus = false; Event.current = new Event(); }
 		internal static void BeginFrame()
 		{
 			draws.Clear();
+			// The keyboard closes when its field was not drawn in the last frame.
+			if (!fieldDrawn) hasFocus = false;
+			fieldDrawn = false;
 			Event.current = Input.FrameEvent();
 			color = Color.white;
 			enabled = true;
@@ -176,23 +181,28 @@ namespace UnityEngine
 		public static string TextField(Rect r, string text, GUIStyle s) { return Field(r, text, -1, s); }
 		public static string TextField(Rect r, string text, int maxLength, GUIStyle s) { return Field(r, text, maxLength, s); }
 
-		// A click gives the field the keyboard; typed characters then go into it.
+		// A click gives the field the phone's keyboard, opened with the field's text. The keyboard
+		// keeps its own text while the field has focus; typed characters edit that text, and the
+		// field then shows it.
 		static string Field(Rect r, string text, int maxLength, GUIStyle s)
 		{
 			Event e = Event.current;
 			text = text ?? "";
 			if (e.type == EventType.MouseDown)
 			{
-				if (r.Contains(e.mousePosition)) { focusedField = r; hasFocus = true; e.Use(); }
+				if (r.Contains(e.mousePosition)) { if (!hasFocus || focusedField != r) keyboardText = text; focusedField = r; hasFocus = true; e.Use(); }
 				else if (hasFocus && focusedField == r) hasFocus = false;
 			}
 			else if (e.type == EventType.KeyDown && hasFocus && focusedField == r)
 			{
-				if (e.keyCode == KeyCode.Backspace) { if (text.Length > 0) text = text.Substring(0, text.Length - 1); }
-				else if (e.character >= ' ' && (maxLength < 0 || text.Length < maxLength)) text += e.character;
+				if (e.keyCode == KeyCode.Backspace) { if (keyboardText.Length > 0) keyboardText = keyboardText.Substring(0, keyboardText.Length - 1); }
+				else if (e.character >= ' ' && (maxLength < 0 || keyboardText.Length < maxLength)) keyboardText += e.character;
+				text = keyboardText;
 				e.Use();
 			}
-			Record(hasFocus && focusedField == r ? "textfield*" : "textfield", r, StyleImage(s), text);
+			bool focused = hasFocus && focusedField == r;
+			fieldDrawn |= focused;
+			Record(focused ? "textfield*" : "textfield", r, StyleImage(s), text);
 			return text;
 		}
 	}

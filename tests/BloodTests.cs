@@ -61,7 +61,13 @@ public class BloodTests : GameTest
 		Run("click fireBtn", "wait 2");
 		Assert.Equal(1, Get("Fire"));
 		Assert.Contains(Monsters, m => !at.Contains(m.transform.position));
-		Assert.True(Until(() => Find("Guaiwu2Shoot") != null, 10));
+		// A shot flies the way its shooter faced, here not up the map.
+		System.Func<Transform> shot = () => Player.SceneObjects(false).Where(g => g.name == "Guaiwu2Shoot(Clone)" && g.transform.forward.z < 0.5f).Select(g => g.transform).FirstOrDefault();
+		Assert.True(Until(() => shot() != null, 20));
+		Transform s = shot();
+		Vector3 from = s.position;
+		Run("wait 0.2");
+		Assert.True(Vector3.Distance(from + s.forward * 8, s.position) < 1);
 		Monsters.First(m => m.name.Contains("short")).transform.position = Mage.position;
 		Run("wait 1.2");
 		Assert.Equal(GameMode.BloodGameOver, Config.currentMode);
@@ -242,6 +248,8 @@ public class BloodTests : GameTest
 		Run("click hite_btn_yes");
 		Assert.Equal(3, Get("KeyFull"));
 		Assert.Equal(500, Get("Gold"));
+		// The purchase sets the time going again behind the screen, so the boss may strike anew.
+		Assert.True(Until(() => Config.currentMode == GameMode.BloodGameOver, 2));
 		Run("click meunBtn", "wait 1");
 		Assert.Equal("GameMainScene", Application.loadedLevelName);
 		Assert.Equal(GameMode.SelectWorld, Config.currentMode);

@@ -38,7 +38,8 @@ public class HazardTests : GameTest
 
 	static bool On(string trap) { return GameObject.FindGameObjectWithTag(trap) != null; }
 
-	static bool MapOn { get { return GameObject.FindGameObjectWithTag("Camera2D").camera.enabled; } }
+	// The 2D map as the player sees it: show prints a line while its camera is on.
+	static bool MapOn { get { return Run("show").Contains("2D map on"); } }
 
 	[Fact]
 	public void P7_TrapsSlowReverseStunAndDarkenUntilTheirTimeIsUp()

@@ -6,12 +6,12 @@ public class HighScoreTests : GameTest
 {
 	static string Me { get { return "玩家" + AndroidDevice.playerId.Substring(0, 4); } }
 
-	// 650 on the levels board; 3 monsters and 1 boss make 4450 on the trial board. Twelve others:
+	// 650 on the levels board; 250 monsters and 1 boss make 41500 on the trial board. Twelve others:
 	// Pn has n*100 and n*150, so with the player there are three pages of five.
 	static void Open()
 	{
 		GameData.SetInt("Score", 650);
-		GameData.SetInt("ShaguaiCount", 3);
+		GameData.SetInt("ShaguaiCount", 250);
 		GameData.SetInt("ShaBossCount", 1);
 		for (int n = 1; n <= 12; n++)
 		{
@@ -33,10 +33,12 @@ public class HighScoreTests : GameTest
 	{
 		Open();
 		Assert.True(Logged("android SubmitScore(650, 0, 0, 0)"));
-		Assert.True(Logged("android SubmitScore(4450, 1, 1, 3)"));
+		Assert.True(Logged("android SubmitScore(41500, 1, 1, 250)"));
 		Assert.NotNull(Drawn(Me));
 		Assert.NotNull(Drawn("7"));
-		Assert.NotNull(Drawn(Config.Getachievement(4450)));
+		// The own row's title comes from the kills submitted, not the trial score.
+		Assert.NotNull(Drawn("初级法师"));
+		Assert.Null(Drawn(Config.Getachievement(41500)));
 		Assert.NotNull(Drawn("P12"));
 		Rename("Mage");
 		Assert.True(Logged("android updateUser(Mage, false)"));
@@ -98,13 +100,14 @@ public class HighScoreTests : GameTest
 		Assert.NotNull(Drawn("high_btn_shilian_on"));
 		Assert.NotNull(Drawn("1800"));
 		Assert.NotNull(Drawn(Config.Getachievement(1800)));
-		Assert.NotNull(Drawn("4450"));
+		Assert.NotNull(Drawn("41500"));
+		Assert.NotNull(Drawn("250"));
 		Assert.Null(Drawn("1200"));
 		Run("click high_btn_close", "wait 1f", "click high", "wait 2f");
 		Assert.NotNull(Drawn("high_btn_chuangguan_on"));
 		Assert.NotNull(Drawn("1200"));
 		Assert.NotNull(Drawn("650"));
-		Assert.Null(Drawn("4450"));
+		Assert.Null(Drawn("41500"));
 		NoErrors();
 	}
 }

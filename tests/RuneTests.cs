@@ -130,7 +130,7 @@ public class RuneTests : GameTest
 		Run("click fireBtn", "wait 1");
 		Assert.Equal(1, GameData.GetInt("ShaguaiCount"));
 		GameObject chest = Tagged("Baoxiang");
-		Random.seed = 0; // loot roll 146 of 1-200: gold (100-250), 82 of 5-99
+		Random.seed = 0; // loot roll 218 of 1-300: gold (100-250), 82 of 5-99
 		Walk("left", 7 - Mathf.RoundToInt(chest.transform.position.x / 10));
 		Assert.Null(Tagged("Baoxiang"));
 		Assert.Equal(82, Gold());
@@ -138,9 +138,9 @@ public class RuneTests : GameTest
 		NoErrors();
 	}
 
-	// A drop roll over 4 leaves no chest; a loot roll of 60-74 is a fire rune. Key pieces come
-	// red, blue, white, yellow on free floor (XingyunBili 0.05: every 12 s); the fourth colour
-	// makes a full key.
+	// A drop roll over 4 leaves no chest; a loot roll of 251-260, past the runes and gold, is a
+	// Bingjicao. Key pieces come red, blue, white, yellow on free floor (XingyunBili 0.05: every
+	// 12 s); the fourth colour makes a full key.
 	[Fact]
 	public void ChestAndKeyRolls()
 	{
@@ -154,10 +154,10 @@ public class RuneTests : GameTest
 		Assert.Null(Tagged("Baoxiang"));
 		Random.seed = 1; // drop roll 2
 		ComponentFactory.inputManager.RandomBaoxiang(left, Quaternion.identity);
-		Random.seed = 5; // loot roll 68
+		Random.seed = 6; // loot roll 259
 		Walk("left", 1);
-		Assert.Equal(1, GameData.GetInt("Fire"));
-		Assert.NotNull(Drawn("[火焰符文] x 1"));
+		Assert.Equal(1, GameData.GetInt("Bingjicao"));
+		Assert.NotNull(Drawn("[冰棘草] x 1"));
 
 		Random.seed = 138; // the yellow piece lands at (3,1), just above the mage
 		Run("wait 5");

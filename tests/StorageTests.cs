@@ -17,7 +17,7 @@ public class StorageTests : GameTest
 	public void M10_BackpackShowsOwnedItemsDetailsAndSellsForGold()
 	{
 		GameData.SetInt(ItemType.Potence.ToString(), 2);
-		Set(GameKey.Lianjinyaoji, 2);
+		Set(GameKey.Lianjinyaoji, 6);
 		Set(GameKey.Gold, 100);
 		Run("click beibao");
 		Assert.Equal(GameMode.Storage, Config.currentMode);
@@ -32,9 +32,12 @@ public class StorageTests : GameTest
 		Run("click btn_sell");
 		Assert.NotNull(Drawn("确认出售炼金药剂？"));
 		Assert.NotNull(Drawn("1500"));
+		Run("click hite_kuang", "key Backspace", "type 5", "wait 1f");
+		Assert.Equal("5", Field());
+		Assert.NotNull(Drawn("7500"));
 		Run("click hite_btn_yes");
 		Assert.Null(Drawn("hite_bg"));
-		Assert.Equal(1600, Get(GameKey.Gold));
+		Assert.Equal(7600, Get(GameKey.Gold));
 		Assert.Equal(1, Get(GameKey.Lianjinyaoji));
 
 		Run("click home");
@@ -48,7 +51,7 @@ public class StorageTests : GameTest
 		Set(GameKey.KeyFull, 4);
 		Run("click beibao", "click btn_sell", "click hite_kuang", "type abc", "wait 1f");
 		Assert.Equal("1", Field());
-		Run("type 999", "wait 1f");
+		Run("key Backspace", "key Backspace", "key Backspace", "key Backspace", "type 999", "wait 1f");
 		Assert.Equal("99", Field());
 		Assert.NotNull(Drawn((99 * Config.keyfullPrice).ToString()));
 
