@@ -4,7 +4,8 @@ public class Boss4Shoot : MonoBehaviour
 {
     void Start()
     {
-        // Fixed flight height of 6.5; moves along its own forward axis at 40 units per second and dies after 6 seconds.
+        // Fixed flight height of 6.5; moves along its own forward axis at 40 units per second and
+        // dies after 6 seconds.
         this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x, 6.5f, this.gameObject.transform.position.z);
 
         //6秒自动释放销毁

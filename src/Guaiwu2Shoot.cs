@@ -6,7 +6,8 @@ public class Guaiwu2Shoot : MonoBehaviour
 {
     void Start()
     {
-        // Flies at height 5, along its own forward axis at 40 units per second, and is removed after 6 seconds.
+        // Flies at height 5, along its own forward axis at 40 units per second, and is removed
+        // after 6 seconds.
         this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x, 5f, this.gameObject.transform.position.z);
 
         //6秒自动释放销毁

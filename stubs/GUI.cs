@@ -188,19 +188,19 @@ namespace UnityEngine
 		{
 			Event e = Event.current;
 			text = text ?? "";
+			bool focused = hasFocus && focusedField == r;
 			if (e.type == EventType.MouseDown)
 			{
-				if (r.Contains(e.mousePosition)) { if (!hasFocus || focusedField != r) keyboardText = text; focusedField = r; hasFocus = true; e.Use(); }
-				else if (hasFocus && focusedField == r) hasFocus = false;
+				if (r.Contains(e.mousePosition)) { if (!focused) keyboardText = text; focusedField = r; hasFocus = focused = true; e.Use(); }
+				else if (focused) hasFocus = focused = false;
 			}
-			else if (e.type == EventType.KeyDown && hasFocus && focusedField == r)
+			else if (e.type == EventType.KeyDown && focused)
 			{
 				if (e.keyCode == KeyCode.Backspace) { if (keyboardText.Length > 0) keyboardText = keyboardText.Substring(0, keyboardText.Length - 1); }
 				else if (e.character >= ' ' && (maxLength < 0 || keyboardText.Length < maxLength)) keyboardText += e.character;
 				text = keyboardText;
 				e.Use();
 			}
-			bool focused = hasFocus && focusedField == r;
 			fieldDrawn |= focused;
 			Record(focused ? "textfield*" : "textfield", r, StyleImage(s), text);
 			return text;
