@@ -250,6 +250,7 @@ public class Boss1AI : MonoBehaviour
 
 							boss1SubObj.renderer.materials[0].mainTexture = boss1_normal;
 							isSlowFirst = false;
+							isSlow = false;
 						}
 					}
 
@@ -496,7 +497,7 @@ public class Boss1AI : MonoBehaviour
 		isSlow = true;
 		boss1SubObj =  GameObject.FindGameObjectWithTag (ElementTag.Boss1_sub.ToString());
 		boss1SubObj.renderer.materials[0].mainTexture = boss1_ice;
-
+		slowTime = Time.time;
 	}
 	
 	/// <summary>
@@ -537,8 +538,8 @@ public class Boss1AI : MonoBehaviour
 		kouxueText.fontSize = (int)(40 * GUIConfig.scaleX);
 		isKouxueAnimation = true;
 
-		// Exactly 0 HP does not count as dead; only going below zero does.
-		if(boss1Hp < 0 ){
+		// HP at or below zero counts as dead.
+		if(boss1Hp <= 0 ){
 			int shaBossTime = GameData.GetInt(GameKey.ShaBossCount.ToString(),0);
 			shaBossTime++;
 			GameData.SetInt(GameKey.ShaBossCount.ToString(),shaBossTime);

@@ -191,8 +191,7 @@ public class Boss2AI : MonoBehaviour {
 						Instantiate (moboGameObj, new Vector3 (transform.position.x, moboGameObj.transform.position.y, transform.position.z), moboGameObj.transform.rotation);
 						ComponentFactory.soundManager.PlayOneShot (7);
 
-						// Kouxue returns true only when health has gone below zero, not when it
-						// lands exactly on zero.
+						// Kouxue returns true once health is at or below zero.
 						if (Kouxue (Config.ArcaneExplosionhurt)) {
 							ComponentFactory.soundManager.PlayLevelBgMusic (7);
 							Instantiate (Resources.Load ("GameResource/Item/Boss2_chest"));
@@ -221,6 +220,7 @@ public class Boss2AI : MonoBehaviour {
 
 								boss2SubObj.renderer.materials [0].mainTexture = boss2_normal;
 								isSlowFirst = false;
+								isSlow = false;
 
 							}
 						} 
@@ -526,7 +526,7 @@ public class Boss2AI : MonoBehaviour {
 
 		// The kill counter is saved once. Health is then clamped to 0 so the value read from
 		// GetBossHp is never negative.
-		if(boss2Hp < 0){ 
+		if(boss2Hp <= 0){ 
 			int value1 = GameData.GetInt (GameKey.ShaBossCount.ToString (), 0);
 			value1 ++ ;
 			GameData.SetInt (GameKey.ShaBossCount.ToString (),value1);

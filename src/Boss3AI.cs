@@ -632,7 +632,6 @@ public class Boss3AI : MonoBehaviour
 			
 			mesh.text = "-" + value;
 			boss3Hp -= value;
-			Config.currentBossStatus = BossStatus.Baoji;
 			break;
 			
 			case 3:
@@ -662,9 +661,9 @@ public class Boss3AI : MonoBehaviour
 		mesh.fontSize = (int)(40 * GUIConfig.scaleX);
 		isKouxueAnimation = true;
 		
-		// Only hp strictly below zero counts as a kill. A hit that leaves exactly 0 returns false.
-		// The kill count is saved and flushed before hp is clamped to 0.
-		if(boss3Hp < 0)
+		// Hp at or below zero counts as a kill. The kill count is saved and flushed before hp is
+		// clamped to 0.
+		if(boss3Hp <= 0)
 		{
 			int shaBossCount = GameData.GetInt(GameKey.ShaBossCount.ToString(),0);
 			shaBossCount++;

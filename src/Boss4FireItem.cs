@@ -12,7 +12,7 @@ public class Boss4FireItem : MonoBehaviour
     /// </summary>
     void Start()
     {
-        Destroy(this.gameObject, 5f);
+        Invoke("TimerDestroy", 5f);
     }
 
     void Update()
@@ -33,8 +33,10 @@ public class Boss4FireItem : MonoBehaviour
                 GameObject obj = Resource.GetGameObject("Items/FireBomb", 200);
                 GameObject bomb = Instantiate(obj, col.gameObject.transform.position, col.gameObject.transform.rotation) as GameObject;
                 // The ball is deactivated, not destroyed, so the Invoke below still runs a second
-                // later. Destroying it now would cancel TimerGameOver.
+                // later. Destroying it now, or at the end of its lifetime, would cancel
+                // TimerGameOver.
                 this.gameObject.SetActive(false);
+                CancelInvoke("TimerDestroy");
 
                 //播放火焰爆炸音效
                 ComponentFactory.soundManager.PlayOneShot(7);
@@ -62,6 +64,11 @@ public class Boss4FireItem : MonoBehaviour
         Config.currentMode = GameMode.BloodGameOver;
         //播放游戏失败的音乐
         ComponentFactory.soundManager.PlayLevelBgMusic(8);
+        Destroy(this.gameObject);
+    }
+
+    void TimerDestroy()
+    {
         Destroy(this.gameObject);
     }
 }

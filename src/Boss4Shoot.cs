@@ -9,7 +9,7 @@ public class Boss4Shoot : MonoBehaviour
         this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x, 6.5f, this.gameObject.transform.position.z);
 
         //6秒自动释放销毁
-        Destroy(this.gameObject, 6f);
+        Invoke("TimerDestroy", 6f);
     }
 
     void Update()
@@ -48,8 +48,10 @@ public class Boss4Shoot : MonoBehaviour
                 //火焰爆炸
                 GameObject obj = Resource.GetGameObject("Items/FireBomb", 200);
                 GameObject bomb = Instantiate(obj, col.gameObject.transform.position, col.gameObject.transform.rotation) as GameObject;
-                // Hidden rather than destroyed so the TimerGameOver Invoke still fires.
+                // Hidden rather than destroyed, and kept past its lifetime, so the TimerGameOver
+                // Invoke still fires.
                 this.gameObject.SetActive(false);
+                CancelInvoke("TimerDestroy");
 
                 //播放火焰爆炸音效
                 ComponentFactory.soundManager.PlayOneShot(7);
@@ -74,6 +76,11 @@ public class Boss4Shoot : MonoBehaviour
         Config.currentMode = GameMode.BloodGameOver;
         //播放游戏失败的音乐
         ComponentFactory.soundManager.PlayLevelBgMusic(8);
+        Destroy(this.gameObject);
+    }
+
+    void TimerDestroy()
+    {
         Destroy(this.gameObject);
     }
 }

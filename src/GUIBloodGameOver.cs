@@ -163,7 +163,7 @@ public class GUIBloodGameOver : MonoBehaviour {
 	                GUI.DrawTexture(itemIconRect, itemFullKey);
 	                if (Regex.IsMatch(payCount, "^[0-9]+$"))
 	                {
-	                    if (int.Parse(payCount) > 99)
+	                    if (payCount.TrimStart('0').Length > 2)
 	                    {
 	                        payCount = "99";
 	                    }
@@ -319,6 +319,8 @@ public class GUIBloodGameOver : MonoBehaviour {
 		else if (Config.currentMode != GameMode.Item)
 		{
 		    isFirst = true;
+		    isAnim = false;
+		    textureIndex = 0;
 		}
 	}
 	

@@ -153,10 +153,11 @@ public class GUIHighScore : MonoBehaviour {
 				if(GUI.Button(shilianBtnRect,shilianBtn,GUIStyle.none)){
 					if(!isDialog){
 						// Switching tabs sets highIndex to "0", so the reply reloads the first
-						// page of the other board without moving either page counter.
+						// page of the other board, and that board's page counter goes back to 1.
 						ischuangguan=!ischuangguan;
 						highMode="1";
 						highIndex="0";
+						xueseIndex=1;
 						userMode="1";
 						GetUserInfo();
 						GetScoreForAndroid();
@@ -185,6 +186,7 @@ public class GUIHighScore : MonoBehaviour {
 						ischuangguan=!ischuangguan;
 						highMode="0";
 						highIndex="0";
+						chuangguanIndex=1;
 						userMode="0";
 						GetUserInfo();
 						GetScoreForAndroid();
@@ -678,7 +680,7 @@ public class GUIHighScore : MonoBehaviour {
 	/// </summary>
 	/// <param name="text">返回结果</param>
 	public void updateUserResult(string text){
-		if(text.Equals("success")){
+		if(text.Equals("success")&&userInfoModel!=null){
 			// name holds the text last typed in the dialog, which is what was sent to UpdateUser.
 			userInfoModel.userName=name;
 		}

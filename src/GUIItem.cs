@@ -114,12 +114,15 @@ public class GUIItem : MonoBehaviour {
         GUIConfig.GetGUIConfig();
 	}
     /// <summary>
-    /// Called once on each entry to the screen: the selection returns to the first item (the key)
-    /// and any open top-up dialog is dismissed.
+    /// Called once on each entry to the screen: the selection returns to the first item (the key),
+    /// any open top-up dialog is dismissed and an unfinished slide is dropped.
     /// </summary>
     void Reset() {
         ischongzhi = false;
         bigIndex = 0;
+        isMove = false;
+        currentCount = 1;
+        delta = 0;
     }
 
 	/// <summary>
@@ -144,6 +147,7 @@ public class GUIItem : MonoBehaviour {
                     if (Event.current.type == EventType.mouseDown)
                     {
                         first = Event.current.mousePosition;
+                        delta = 0;
                     }
                     if (Event.current.type == EventType.mouseDrag)
                     {

@@ -340,7 +340,7 @@ public class GUISelectWorld : MonoBehaviour
         detailRect = new Rect((Screen.width - descRect.width * 0.8f) / 2, titleRect.y + 20 * GUIConfig.scaleY, descRect.width * 0.8f, descRect.height*0.7f);
         // The enter button is inset 30 scaled pixels from the box's right edge and placed 50
         // scaled pixels above the bottom of the detail text.
-        playBtnRect = new Rect(descRect.x+descRect.width - playBtn.width*GUIConfig.scaleX - 30*GUIConfig.scaleX, detailRect.y+detailRect.height-50*GUIConfig.scaleY, playBtn.width*GUIConfig.scaleX, playBtn.height*GUIConfig.scaleX);
+        playBtnRect = new Rect(descRect.x+descRect.width - playBtn.width*GUIConfig.scaleX - 30*GUIConfig.scaleX, detailRect.y+detailRect.height-50*GUIConfig.scaleY, playBtn.width*GUIConfig.scaleX, playBtn.height*GUIConfig.scaleY);
         CystalBgRect = new Rect(Screen.width - (CystalBg.width + 150) * GUIConfig.scaleX, 10 * GUIConfig.scaleY, CystalBg.width * GUIConfig.scaleX, CystalBg.height * GUIConfig.scaleY);
         // The gem count starts 10 scaled pixels to the right of the gem icon, inside the 150
         // scaled pixel margin left by CystalBgRect.

@@ -901,7 +901,7 @@ public class GUIStorage : MonoBehaviour {
 						if(GameData.GetInt(GameKey.Lianjinyaoji.ToString()) >= Config.lianjinCount&&
 						   addlianjinbili < 1.5f)
 						{
-							if(GUI.Button(upRects[i],string.Empty,upStyle)&&
+							if(GUI.Button(upRects[i],string.Empty,upStyle)&&isHit&&
 							   addlianjinbili < 1.5f )
 							{
 								ComponentFactory.taskSystem.AddProgress(GameKey.LianjinProgress,Config.addlianjin);
@@ -931,7 +931,7 @@ public class GUIStorage : MonoBehaviour {
 						if(GameData.GetInt(GameKey.Kangxingyaoji.ToString()) >= Config.kangxingCount&&
 						   addkangxingbili > 0.5f)
 						{
-							if(GUI.Button(upRects[i],string.Empty,upStyle) &&
+							if(GUI.Button(upRects[i],string.Empty,upStyle) &&isHit &&
 							   addkangxingbili > 0.5f)
 							{
 								ComponentFactory.taskSystem.AddProgress(GameKey.KangxingProgress,Config.addkangxing);
@@ -958,7 +958,7 @@ public class GUIStorage : MonoBehaviour {
 						if(GameData.GetInt(GameKey.Jingshenyaoji.ToString()) >= Config.jingshenCount&&
 						   addjingshenbili < 1.5f)
 						{
-							if(GUI.Button(upRects[i],string.Empty,upStyle)&&addjingshenbili < 1.5f)
+							if(GUI.Button(upRects[i],string.Empty,upStyle)&&isHit&&addjingshenbili < 1.5f)
 							{
 								ComponentFactory.taskSystem.AddProgress(GameKey.JingshenProgress,Config.addjingshen);
 								ComponentFactory.taskSystem.ReduceCollection(GameKey.Jingshenyaoji.ToString(),Config.jingshenCount);
@@ -1072,9 +1072,9 @@ public class GUIStorage : MonoBehaviour {
 						{
 							isDialog = false;
 						}
-						// isHit is restored on any OK press, including a failed sale, so the
-						// background becomes clickable again while the dialog stays open.
-						isHit = true;
+						// isHit is restored only when the dialog closed; a failed sale keeps it open
+						// and the background blocked.
+						isHit = !isDialog;
 						
 						
 					}
@@ -1103,12 +1103,13 @@ public class GUIStorage : MonoBehaviour {
 					GUI.Label (dialogtext2Rect,text,dialogText2Style);
 				}
 				// The box is sanitised before it is drawn. Any text that is not all digits,
-				// including an empty box, goes back to "1". Values above 99 are clamped to "99".
+				// including an empty box, goes back to "1". Values above 99 (three digits or more
+				// after leading zeros) are clamped to "99".
 				// For example, "abc" becomes "1" and "250" becomes "99".
 				if(!Regex.IsMatch(yaojiNum,"^[0-9]+$"))
 				{
 					yaojiNum = "1";
-				}else if(int.Parse(yaojiNum)> 99)
+				}else if(yaojiNum.TrimStart('0').Length> 2)
 				{
 					yaojiNum = "99";
 				}
@@ -1126,7 +1127,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]+$"))
+					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.minjiePrice).ToString(),dialogNum2Style);
 					}
@@ -1141,7 +1142,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]+$"))
+					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.lianjinPrice).ToString(),dialogNum2Style);
 						
@@ -1156,7 +1157,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]+$"))
+					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.jingshenPrice).ToString(),dialogNum2Style);
 					}
@@ -1170,7 +1171,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]+$"))
+					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.kangxingPrice).ToString(),dialogNum2Style);
 					}
@@ -1184,7 +1185,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]+$"))
+					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.keyfullPrice).ToString(),dialogNum2Style);
 					}

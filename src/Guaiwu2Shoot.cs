@@ -11,7 +11,7 @@ public class Guaiwu2Shoot : MonoBehaviour
         this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x, 5f, this.gameObject.transform.position.z);
 
         //6秒自动释放销毁
-        Destroy(this.gameObject, 6f);
+        Invoke("TimerDestroy", 6f);
     }
 
     void Update()
@@ -47,8 +47,10 @@ public class Guaiwu2Shoot : MonoBehaviour
                 //火焰爆炸
                 GameObject obj = Resource.GetGameObject("Items/FireBomb", 200);
                 GameObject bomb = Instantiate(obj, col.gameObject.transform.position, col.gameObject.transform.rotation) as GameObject;
-                // Deactivated instead of destroyed so the pending TimerGameOver still runs.
+                // Deactivated instead of destroyed, and kept past its lifetime, so the pending
+                // TimerGameOver still runs.
                 this.gameObject.SetActive(false);
+                CancelInvoke("TimerDestroy");
 
                 //播放火焰爆炸音效
                 ComponentFactory.soundManager.PlayOneShot(7);
@@ -72,6 +74,11 @@ public class Guaiwu2Shoot : MonoBehaviour
         Config.currentMode = GameMode.BloodGameOver;
         //播放游戏失败的音乐
         ComponentFactory.soundManager.PlayLevelBgMusic(8);
+        Destroy(this.gameObject);
+    }
+
+    void TimerDestroy()
+    {
         Destroy(this.gameObject);
     }
 }

@@ -77,19 +77,17 @@ public class GuaiwuAI2 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The shot check runs in Update, independent of Config.currentMode, so shots depend only on
-	/// isBegin.
+	/// The shot check runs in Update, and only in main play while isBegin is set.
 	/// </summary>
 	void Update(){
-		if (isBegin) 
+		if (isBegin && Config.currentMode == GameMode.MainPlay) 
 		{
 			if (Time.time - guaiwu2Time > invertalTime) 
 			{
 				GameObject temp = Resource.GetGameObject("Items/Guaiwu2Shoot",110);
 				Instantiate(temp,transform.position,transform.rotation);
 
-				// isAttack is never cleared, so once this monster has fired, its paused state no
-				// longer forces the idle animation.
+				// isAttack holds the attack animation until TimerAttack clears it.
 				isAttack = true;
 				attack2 ();
 				// Clearing isBegin pauses both shooting and walking for 1.5 s, and stops this
@@ -106,6 +104,7 @@ public class GuaiwuAI2 : MonoBehaviour {
 		// fired. This also sets isBegin back on a monster that became frozen or dying during the
 		// 1.5 s.
 		isBegin = true;
+		isAttack = false;
 		guaiwu2Time = Time.time;
 		invertalTime = Random.Range (5,9);
 	}

@@ -19,7 +19,7 @@ public class IceItem: MonoBehaviour {
 		//确定冰球的方向
 		gameObject.transform.rotation = roleObj.transform.rotation;
 
-		Destroy (GameObject.FindGameObjectWithTag (ElementTag.IceItem.ToString ()), 2f);
+		Destroy (gameObject, 2f);
 
 	}
 

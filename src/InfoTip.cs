@@ -26,7 +26,7 @@ public class InfoTip : MonoBehaviour
 		runeTipStyle.wordWrap=true;
 		runeTipStyle.fontSize = (int)(24 * GUIConfig.scaleX);
 
-		itemTipRect = new Rect (Screen.width - 200 * GUIConfig.scaleX, Screen.height / 2 * GUIConfig.scaleY,
+		itemTipRect = new Rect (Screen.width - 200 * GUIConfig.scaleX, Screen.height / 2,
 		                        200 * GUIConfig.scaleX, 60 * GUIConfig.scaleY);
 		itemTipStyle = new GUIStyle ();
 		itemTipStyle.normal.textColor = new Color (0.8039216f, 0.05882353f, 0.7176471f);

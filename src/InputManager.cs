@@ -2240,6 +2240,12 @@ public class InputManager : MonoBehaviour
 
 		index4 = 0;
 		isHit4 = true;
+
+		index5 = 0;
+		isHit5 = true;
+
+		index6 = 0;
+		isHit6 = true;
 	}
 
 	public void Reset()

@@ -54,11 +54,11 @@ public class PitfallTrigger : MonoBehaviour
 			// Added on every qualifying entry, so two movers entering add the trap twice; each
 			// exit removes one copy.
 			Config.curTrapList.Add(this.curObj);
-		} else if (col.gameObject.tag == ElementTag.FireItemSub.ToString()) {
+		} else if (col.gameObject.tag == ElementTag.FireItemSub.ToString() && this.curObj != null) {
 			string selfTag = base.gameObject.tag;
 			if (selfTag == ElementTag.FirePitfall.ToString()) {
-				// curObj is set only by a prior qualifying entry on this pitfall; before that it
-				// is null here.
+				// curObj is set only by a prior qualifying entry on this pitfall; before that the
+				// trap was never hidden and the fire passes.
 				LocalCache.AddObject(Mathf.RoundToInt(this.curObj.transform.position.x).ToString() + Mathf.RoundToInt(this.curObj.transform.position.z).ToString(), this.curObj);
 				this.curObj.SetActive(true);
 			} else if (selfTag == ElementTag.IcePitfall.ToString()) {
@@ -78,11 +78,12 @@ public class PitfallTrigger : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Any listed mover leaving restores the trap, even if another mover is still on the pitfall.
+	/// Any listed mover or registered user leaving restores the trap, even if another mover is
+	/// still on the pitfall.
 	/// </summary>
 	private void OnTriggerExit(Collider col)
 	{
-		if (col.gameObject.tag == ElementTag.Person.ToString() || col.gameObject.tag == ElementTag.Monster.ToString() || col.gameObject.tag == ElementTag.Boss1.ToString() || col.gameObject.tag == ElementTag.Boss2.ToString() || col.gameObject.tag == ElementTag.Boss3.ToString() || col.gameObject.tag == ElementTag.Boss4.ToString() || col.gameObject.tag == ElementTag.Stone.ToString() || col.gameObject.tag == ElementTag.Box.ToString()) {
+		if (LocalCache.IsUser(col.gameObject.GetInstanceID()) || col.gameObject.tag == ElementTag.Person.ToString() || col.gameObject.tag == ElementTag.Monster.ToString() || col.gameObject.tag == ElementTag.Boss1.ToString() || col.gameObject.tag == ElementTag.Boss2.ToString() || col.gameObject.tag == ElementTag.Boss3.ToString() || col.gameObject.tag == ElementTag.Boss4.ToString() || col.gameObject.tag == ElementTag.Stone.ToString() || col.gameObject.tag == ElementTag.Box.ToString()) {
 			string selfTag = base.gameObject.tag;
 			if (selfTag == ElementTag.FirePitfall.ToString()) {
 				LocalCache.AddObject(Mathf.RoundToInt(this.curObj.transform.position.x).ToString() + Mathf.RoundToInt(this.curObj.transform.position.z).ToString(), this.curObj);

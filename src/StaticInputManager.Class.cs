@@ -74,7 +74,7 @@ public class BoxTrigger :MonoBehaviour {
 			}
 			
 			
-		} else if (!isFirst) {
+		} else if (InputManager.count == 0 && !isFirst) {
 			isFirst = true;
 		}
 	}

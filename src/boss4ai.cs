@@ -126,6 +126,7 @@ public class Boss4AI : MonoBehaviour {
 
 	void TimerAttack() {
 		isBegin = true;
+		isAttack = false;
 		boss4Time = Time.time;
 		// Integer Random.Range(4, 5) always returns 4.
 		invertalTime = Random.Range(4, 5);
@@ -521,7 +522,7 @@ public class Boss4AI : MonoBehaviour {
 	/// <summary>
 	/// Applies damage scaled by the stored JingshenBili factor (default 1) and shows floating text.
 	/// Status 1 is immunity with no HP loss. Holding Potence multiplies damage by 1.2, truncates
-	/// it, and uses the item up. Returns true only when HP drops below zero, which also counts a
+	/// it, and uses the item up. Returns true once HP is at or below zero, which also counts a
 	/// kill and clamps HP to 0.
 	/// </summary>
 	public bool Kouxue(float value, int status) {
@@ -570,8 +571,8 @@ public class Boss4AI : MonoBehaviour {
 		text.fontSize = (int)(40f * GUIConfig.scaleX);
 		isKouxueAnimation = true;
 		
-		// HP exactly 0 does not count as a kill; only a negative result does.
-		if (boss4Hp < 0) {
+		// HP at or below 0 counts as a kill.
+		if (boss4Hp <= 0) {
 			int killBoss4Count = GameData.GetInt(GameKey.ShaBossCount.ToString(), 0);
 			killBoss4Count ++;
 			GameData.SetInt(GameKey.ShaBossCount.ToString(), killBoss4Count);
