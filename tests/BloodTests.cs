@@ -222,6 +222,32 @@ public class BloodTests : GameTest
 		Hit("arcaneBtn");
 		Assert.NotNull(Drawn("抵抗"));
 		Assert.Equal(140, Hp());
+
+		// A freeze slows it, in its ice skin, for 4 s.
+		GameData.SetFloat("JingshenBili", 1);
+		Hit("freezeBtn");
+		Run("wait 2.5");
+		Assert.Same(Boss.GetComponent<Boss1AI>().boss1_ice, GameObject.FindGameObjectWithTag("Boss1_sub").renderer.materials[0].mainTexture);
+	}
+
+	// A shot or fire ball that hits in the last second of its life still ends the run.
+	[Fact]
+	public void LateHitsStillEndTheRun()
+	{
+		foreach (var (item, life) in new[] { ("Guaiwu2Shoot", 6f), ("Boss4Shoot", 6f), ("Boss4FireItem", 5f) })
+		{
+			Host.Boot();
+			Arena(0);
+			Park();
+			Clear();
+			// Up into the sky, where it meets nothing, until it is put on the mage.
+			GameObject s = Object.Instantiate(Resources.Load("Items/" + item), new Vector3(0, 900, 0), Quaternion.Euler(-90, 0, 0)) as GameObject;
+			Run(System.FormattableString.Invariant($"wait {life - 0.6f}"));
+			s.transform.position = Mage.position;
+			Run("wait 1.5");
+			Assert.Equal(GameMode.BloodGameOver, Config.currentMode);
+		}
+		NoErrors();
 	}
 
 	[Fact]
@@ -267,6 +293,10 @@ public class BloodTests : GameTest
 		Assert.Equal(0, Get("KeyFull"));
 
 		Die();
+		// The fall plays again and stops the time.
+		Run("wait 2");
+		Assert.NotNull(Drawn("dead4"));
+		Assert.Equal(0, Time.timeScale);
 		Run("click replayBtn");
 		Assert.Equal(GameMode.BloodGameOver, Config.currentMode);
 		// The dialog keeps its count within 1..99.

@@ -54,6 +54,8 @@ public class StorageTests : GameTest
 		Run("key Backspace", "key Backspace", "key Backspace", "key Backspace", "type 999", "wait 1f");
 		Assert.Equal("99", Field());
 		Assert.NotNull(Drawn((99 * Config.keyfullPrice).ToString()));
+		Run("type 12345678901", "wait 1f");
+		Assert.Equal("99", Field());
 
 		// 99 keys asked, 4 owned: nothing sold, the dialog stays with its hint for 3 s.
 		Run("click hite_btn_yes");
