@@ -75,6 +75,7 @@ public class BoxTrigger :MonoBehaviour {
 			
 			
 		} else if (InputManager.count == 0 && !isFirst) {
+			// The first-step flag is armed again only once the push is over.
 			isFirst = true;
 		}
 	}
