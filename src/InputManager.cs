@@ -998,7 +998,7 @@ public class InputManager : MonoBehaviour
 
 					if (Regex.IsMatch(payCount, "^[0-9]+$"))
 					{
-						if ((int.Parse(payCount) > 99))
+						if ((payCount.TrimStart('0').Length > 2))
 						{
 							payCount = "99";
 						}

@@ -300,9 +300,9 @@ public class BloodTests : GameTest
 		Run("click replayBtn");
 		Assert.Equal(GameMode.BloodGameOver, Config.currentMode);
 		// The dialog keeps its count within 1..99.
-		Run("click hite_kuang", "type 00", "wait 1f");
+		Run("click hite_kuang", "type 000000000", "wait 1f");
 		Assert.NotNull(Drawn("99000"));
-		Run("key Backspace", "key Backspace", "wait 1f");
+		Run(Enumerable.Repeat("key Backspace", 9).Append("wait 1f").ToArray());
 		for (int i = 0; i < 5; i++) Run("click btn_reduce");
 		Assert.NotNull(Drawn("1000"));
 

@@ -87,7 +87,7 @@ public class RuneTests : GameTest
 		Run("click fireBtn");
 		Assert.Equal(0, Time.timeScale);
 		Assert.NotNull(Drawn("1750"));
-		Run("click itemCountStyle", "type 00", "wait 1f", "click dialogPayAddBtn");
+		Run("click itemCountStyle", "type 000000000", "wait 1f", "click dialogPayAddBtn");
 		Assert.NotNull(Drawn("34650"));
 		Run("click itemCountStyle", "type x", "wait 1f");
 		Assert.NotNull(Drawn("1750"));
