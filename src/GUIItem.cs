@@ -147,7 +147,11 @@ public class GUIItem : MonoBehaviour {
                     if (Event.current.type == EventType.mouseDown)
                     {
                         first = Event.current.mousePosition;
-                        delta = 0;
+                        // A running slide still reads delta for its direction.
+                        if (!isMove)
+                        {
+                            delta = 0;
+                        }
                     }
                     if (Event.current.type == EventType.mouseDrag)
                     {
