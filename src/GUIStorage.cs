@@ -1127,7 +1127,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
+					}else if(Regex.IsMatch(yaojiNum,"^0*[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.minjiePrice).ToString(),dialogNum2Style);
 					}
@@ -1142,7 +1142,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
+					}else if(Regex.IsMatch(yaojiNum,"^0*[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.lianjinPrice).ToString(),dialogNum2Style);
 						
@@ -1157,7 +1157,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
+					}else if(Regex.IsMatch(yaojiNum,"^0*[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.jingshenPrice).ToString(),dialogNum2Style);
 					}
@@ -1171,7 +1171,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
+					}else if(Regex.IsMatch(yaojiNum,"^0*[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.kangxingPrice).ToString(),dialogNum2Style);
 					}
@@ -1185,7 +1185,7 @@ public class GUIStorage : MonoBehaviour {
 					if(yaojiNum == null || yaojiNum.Equals(string.Empty))
 					{
 						GUI.Label(dialogTotalRect,"0",dialogNum2Style);
-					}else if(Regex.IsMatch(yaojiNum,"^[0-9]{1,9}$"))
+					}else if(Regex.IsMatch(yaojiNum,"^0*[0-9]{1,9}$"))
 					{
 						GUI.Label(dialogTotalRect,(int.Parse(yaojiNum)*Config.keyfullPrice).ToString(),dialogNum2Style);
 					}
