@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Blood trial jobs B1-B4: the four boss arenas of world 5, their defeat and pass screens.
+// The blood trial: the four boss arenas of world 5, their defeat and pass screens.
 public class BloodTests : GameTest
 {
 	static Transform Mage => ComponentFactory.inputManager.GetRoleObj().transform;
@@ -44,7 +44,7 @@ public class BloodTests : GameTest
 
 
 	[Fact]
-	public void B1_GiftDialogRunesAndMonsters()
+	public void GiftDialogRunesAndMonsters()
 	{
 		Random.seed = 1;
 		GameData.SetInt("Fire", 2);
@@ -98,7 +98,7 @@ public class BloodTests : GameTest
 	}
 
 	[Fact]
-	public void B2_BossOneHitRageKillChestPass()
+	public void BossOneHitRageKillChestPass()
 	{
 		GameData.SetFloat("JingshenBili", 9);
 		Arena(0);
@@ -251,7 +251,7 @@ public class BloodTests : GameTest
 	}
 
 	[Fact]
-	public void B3_DefeatScreenKeysForGoldAndMenu()
+	public void DefeatScreenKeysForGoldAndMenu()
 	{
 		Random.seed = 1;
 		GameData.SetInt("Gold", 3500);
@@ -317,7 +317,7 @@ public class BloodTests : GameTest
 	}
 
 	[Fact]
-	public void B4_PassScreen()
+	public void PassScreen()
 	{
 		GameData.SetFloat("JingshenBili", 40);
 		GameData.SetInt("ShaguaiCount", 150);

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Play jobs P7-P9 and P13 on level 1 of world 1: traps, switch plates, the monster, the 2D map.
+// On level 1 of world 1: traps, switch plates, the monster, the 2D map.
 public class HazardTests : GameTest
 {
 	// Level 1 from WaitScene, the help skipped, the camera's glide over.
@@ -42,7 +42,7 @@ public class HazardTests : GameTest
 	static bool MapOn { get { return Run("show").Contains("2D map on"); } }
 
 	[Fact]
-	public void P7_TrapsSlowReverseStunAndDarkenUntilTheirTimeIsUp()
+	public void TrapsSlowReverseStunAndDarkenUntilTheirTimeIsUp()
 	{
 		Play();
 		Walk("left", 1); Walk("front", 2); Walk("right", 2);
@@ -111,7 +111,7 @@ public class HazardTests : GameTest
 	}
 
 	[Fact]
-	public void P8_ABoxOnAPlateTurnsItsTrapOffAndTheWayIsOpen()
+	public void ABoxOnAPlateTurnsItsTrapOffAndTheWayIsOpen()
 	{
 		Play();
 		Assert.True(On("IceTrap"));
@@ -139,7 +139,7 @@ public class HazardTests : GameTest
 	}
 
 	[Fact]
-	public void P9_AMonsterChasesTheMageAndItsTouchEndsTheLevel()
+	public void AMonsterChasesTheMageAndItsTouchEndsTheLevel()
 	{
 		UnityEngine.Random.seed = 1;
 		Play();
@@ -171,7 +171,7 @@ public class HazardTests : GameTest
 	}
 
 	[Fact]
-	public void P13_TheMapButtonTogglesThe2DMapWhichTheDarkTrapLocksForThisLevelOnly()
+	public void TheMapButtonTogglesThe2DMapWhichTheDarkTrapLocksForThisLevelOnly()
 	{
 		Play();
 		Run("click cameraStyle", "wait 2f");

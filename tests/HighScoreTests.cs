@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// M11 the leaderboard: submit, pages, tabs, own row, rename.
+// The leaderboard: submit, pages, tabs, own row, rename.
 public class HighScoreTests : GameTest
 {
 	static string Me { get { return "玩家" + AndroidDevice.playerId.Substring(0, 4); } }
@@ -29,7 +29,7 @@ public class HighScoreTests : GameTest
 	}
 
 	[Fact]
-	public void M11_SubmitShowRenameClose()
+	public void SubmitShowRenameClose()
 	{
 		Open();
 		Assert.True(Logged("android SubmitScore(650, 0, 0, 0)"));

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Menu jobs M1-M7 and the scene routing P1, from the home page of GameMainScene.
+// The menus and the scene routing, from the home page of GameMainScene.
 public class MenuTests : GameTest
 {
 	static void SetWorld(GameDataKey world, string progress) { GameData.SetString(world.ToString(), progress); }
@@ -16,7 +16,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void M1_HomePageDrawsItsControlsAndEachLeadsWhereItSays()
+	public void HomePageDrawsItsControlsAndEachLeadsWhereItSays()
 	{
 		foreach (string name in new[] { "homepage_bg", "V1.0", "play", "email", "sound", "item", "beibao", "high" })
 			Assert.NotNull(Drawn(name));
@@ -32,7 +32,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void M2_SoundOffAndOnIsKeptAfterARestart()
+	public void SoundOffAndOnIsKeptAfterARestart()
 	{
 		Assert.True(Logged("sound play Sounds/homepage"));
 		Run("click sound");
@@ -48,7 +48,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void M3_EmailAndExitPromptReachTheDeviceAndTheReviewRewardStaysUnpaid()
+	public void EmailAndExitPromptReachTheDeviceAndTheReviewRewardStaysUnpaid()
 	{
 		Run("click email");
 		Assert.True(Logged("android sendEmail("));
@@ -64,7 +64,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void M4_WorldSelectGlidesToAWorldShowsItAndGlidesBack()
+	public void WorldSelectGlidesToAWorldShowsItAndGlidesBack()
 	{
 		SetWorld(GameDataKey.First_World, "4#3#1#" + Zeros(12));
 		Run("click play", "wait 0.5");
@@ -82,7 +82,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void M5_EnterOnWorldsOneToFourOpensTheirLevelSelect()
+	public void EnterOnWorldsOneToFourOpensTheirLevelSelect()
 	{
 		for (int world = 1; world <= 4; world++)
 		{
@@ -96,7 +96,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void M6_WorldFiveNeedsAKeyOrAHundredEightyGemsAndSpendsTheKeyOnlyUnder180()
+	public void WorldFiveNeedsAKeyOrAHundredEightyGemsAndSpendsTheKeyOnlyUnder180()
 	{
 		ZoomInto(5);
 		Assert.NotNull(Drawn("world_btn_enter_gray"));
@@ -120,7 +120,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void M7_LevelTilesFollowSavedProgressAndATileStartsItsLevel()
+	public void LevelTilesFollowSavedProgressAndATileStartsItsLevel()
 	{
 		SetWorld(GameDataKey.Fouth_World, "4#3#2#1#" + Zeros(11) + "#2");
 		ZoomInto(4);
@@ -142,7 +142,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void P1_WaitSceneRoutesBySceneStatus()
+	public void WaitSceneRoutesBySceneStatus()
 	{
 		Config.sceneStatus = 1;
 		Config.backScene = 0;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Play jobs P2-P6: help pages, walking, pushing, crystals, the door and the pass screen.
+// Help pages, walking, pushing, crystals, the door and the pass screen.
 public class PlayTests : GameTest
 {
 	// Starts a level from WaitScene, skips its help with F12 and waits out the camera's glide.
@@ -40,7 +40,7 @@ public class PlayTests : GameTest
 	static string World(GameDataKey w) { return GameData.GetString(w.ToString()); }
 
 	[Fact]
-	public void P2_HelpPagesSwipeShowRuneInfoAndSkipBuildsTheLevelBehindTheCameraGlide()
+	public void HelpPagesSwipeShowRuneInfoAndSkipBuildsTheLevelBehindTheCameraGlide()
 	{
 		Run("click play", "wait 0.5", "click world1(Clone)", "wait 2.5", "click world_btn_enter", "wait 0.5", "click level1", "wait 1");
 		Assert.Equal(GameMode.Help, Config.currentMode);
@@ -68,7 +68,7 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void P3_ADirectionMovesOneCellAndWallsTreesAndWaterStopTheMage()
+	public void ADirectionMovesOneCellAndWallsTreesAndWaterStopTheMage()
 	{
 		Play(1, 0);
 		// From (2,2): a tree ahead, a free cell, the wall, a free cell down, one right, water.
@@ -83,7 +83,7 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void P4_ABoxMovesAheadWithTheGridButNotIntoAnOccupiedCell()
+	public void ABoxMovesAheadWithTheGridButNotIntoAnOccupiedCell()
 	{
 		Play(1, 0);
 		Walk("R2");
@@ -99,7 +99,7 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void P4_AStoneMovesOnlyWithPotence()
+	public void AStoneMovesOnlyWithPotence()
 	{
 		GameData.SetInt(ItemType.Potence.ToString(), 1);
 		Play(1, 0);
@@ -118,7 +118,7 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void P5_P6_TheDoorWantsACrystalThenThePassScreenSavesAndGoesOn()
+	public void TheDoorWantsACrystalThenThePassScreenSavesAndGoesOn()
 	{
 		Play(1, 0);
 		Walk("R3 B1 R11 F12 R1");
@@ -150,7 +150,7 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void P6_ABetterClearRaisesItsStarsPaysBonusGoldAndKeepsTheNextLevel()
+	public void ABetterClearRaisesItsStarsPaysBonusGoldAndKeepsTheNextLevel()
 	{
 		GameData.SetString(GameDataKey.First_World.ToString(), string.Join("#", Enumerable.Repeat("2", 15)));
 		GameData.SetString(GameDataKey.Second_World.ToString(), "4" + string.Concat(Enumerable.Repeat("#0", 14)));
@@ -172,7 +172,7 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void P6_WorldEndsGoThroughWaitSceneWhileLevel59GoesOnTo60AndTheLastToTheMenu()
+	public void WorldEndsGoThroughWaitSceneWhileLevel59GoesOnTo60AndTheLastToTheMenu()
 	{
 		// A replay that is no better pays no star bonus and keeps the status.
 		GameData.SetString(GameDataKey.Third_World.ToString(), string.Join("#", Enumerable.Repeat("4", 15)));

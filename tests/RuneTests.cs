@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// P10 the six runes and their buy dialog, P11 chests and key pieces, P12 the pause screen; all on
+// The six runes and their buy dialog, chests and key pieces, the pause screen; all on
 // level 1 of world 1: mage at (2,2) facing Left, box at (2,4), monster penned in rows 10-13.
 public class RuneTests : GameTest
 {
@@ -30,7 +30,7 @@ public class RuneTests : GameTest
 	}
 
 	[Fact]
-	public void P10_EachRuneActsAlongTheFacingAndIsSpent()
+	public void EachRuneActsAlongTheFacingAndIsSpent()
 	{
 		Level(1);
 		// The mage starts facing Left: the arcane arrow flies to lower x on its row.
@@ -120,7 +120,7 @@ public class RuneTests : GameTest
 	}
 
 	[Fact]
-	public void P11_AKillDropsAChestWhoseLootIsSaved()
+	public void AKillDropsAChestWhoseLootIsSaved()
 	{
 		Level(1);
 		// Round to row 12 beside the pen's mouth, facing Left along it.
@@ -170,7 +170,7 @@ public class RuneTests : GameTest
 	}
 
 	[Fact]
-	public void P12_PauseAndResumeByButtonOrF12_SoundAndRuneShop()
+	public void PauseAndResumeByButtonOrF12_SoundAndRuneShop()
 	{
 		Level(0);
 		Run("click pauseStyle");

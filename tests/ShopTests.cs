@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// M8 the rune shop, M9 the gold shop.
+// The rune shop and the gold shop.
 public class ShopTests : GameTest
 {
 	const string Short = "您的金币余额不足，请及时充值！";
@@ -15,7 +15,7 @@ public class ShopTests : GameTest
 	static void Next() { Run("drag 600 150 400 150", "wait 10f"); }
 
 	[Fact]
-	public void M8_BuyKeyAndRuneThenBackHome()
+	public void BuyKeyAndRuneThenBackHome()
 	{
 		GameData.SetInt("Gold", 1200);
 		Run("click item", "click buy1");
@@ -93,7 +93,7 @@ public class ShopTests : GameTest
 
 	// Packs answer unpaid: six payment calls, no gold; only a test's own GoldResult credits.
 	[Fact]
-	public void M9_GoldShopPacksUnpaid()
+	public void GoldShopPacksUnpaid()
 	{
 		Run("click item", "click money");
 		Assert.Equal(GameMode.Shop, Config.currentMode);

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Menu job M10, the backpack: owned items, details, sales, brewing and attribute upgrades.
+// The backpack: owned items, details, sales, brewing and attribute upgrades.
 public class StorageTests : GameTest
 {
 	static void Set(GameKey key, int n) { GameData.SetInt(key.ToString(), n); }
@@ -14,7 +14,7 @@ public class StorageTests : GameTest
 	static string Field() { return GUI.draws.First(d => d.kind.StartsWith("textfield")).text; }
 
 	[Fact]
-	public void M10_BackpackShowsOwnedItemsDetailsAndSellsForGold()
+	public void BackpackShowsOwnedItemsDetailsAndSellsForGold()
 	{
 		GameData.SetInt(ItemType.Potence.ToString(), 2);
 		Set(GameKey.Lianjinyaoji, 6);
