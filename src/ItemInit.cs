@@ -97,7 +97,7 @@ public class ItemInit : MonoBehaviour {
 		keyIndex=GameData.GetInt (GameKey.keyValue.ToString ());
 		switch (keyIndex) {
 		   case 0:
-			 keyName=keyName="KeyPiecesRed";
+			 keyName="KeyPiecesRed";
 			 keyIndex++;
 			 break;
 		   case 1:

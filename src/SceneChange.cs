@@ -19,7 +19,7 @@ public class SceneChange : MonoBehaviour
 	{
 		if (!isFirst) {
 			// 加载图片
-			if ((Texture2D)waitBg == null) {
+			if (waitBg == null) {
 				
 				waitBg = Resources.Load ("Textures/Tip/loading") as Texture2D;
 			}
