@@ -43,10 +43,10 @@ public class LocalCache {
 		public bool isUsed;
 		public int objectType;
 
-		public GameCloneConfig(GameObject gameObject1,bool isUsed1,int objectType1){
-			this.gameObject=gameObject1;
-			this.isUsed=isUsed1;
-			this.objectType=objectType1;
+		public GameCloneConfig(GameObject gameObject,bool isUsed,int objectType){
+			this.gameObject=gameObject;
+			this.isUsed=isUsed;
+			this.objectType=objectType;
 		}
 	}
 
@@ -156,7 +156,7 @@ public class LocalCache {
 		if (gamePostionCache.ContainsKey (position)) {
 
 			// This removes only the clone entry; the position entry stays.
-			gameCloneObjectCache.Remove(gamePostionCache[position].gameObject.gameObject.GetInstanceID());
+			gameCloneObjectCache.Remove(gamePostionCache[position].gameObject.GetInstanceID());
 		}
 	}
 	
@@ -199,11 +199,9 @@ public class LocalCache {
 	}
 	//当过关时。将所有的资源释放
 	public static  void  MissionCompleted(){
-		int indexCount = 0;
 		// Releases every clone so that GetCloneGameObject can hand it out again.
 		foreach(KeyValuePair<int,GameCloneConfig> kvp in gameCloneObjectCache){
 			SetGameObjectIsUsed(kvp.Value.gameObject.GetInstanceID(),false);
-			indexCount++;
 		}
 
 	}
