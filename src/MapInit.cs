@@ -146,7 +146,7 @@ public class MapInit : MonoBehaviour {
 						break;
 					case 11:
 						GameObject box_2 = CreateGameObject(pos, 11);
-						( box_2.GetComponent<BoxCollider>() as Collider).isTrigger = false;
+						box_2.GetComponent<BoxCollider>().isTrigger = false;
 						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), box_2);
 						break;
 					case 14:
@@ -163,7 +163,7 @@ public class MapInit : MonoBehaviour {
 						break;
 					case 19:
 						GameObject store_2 = CreateGameObject(pos, 19);
-						((store_2.GetComponent<BoxCollider>()) as Collider).isTrigger = false;
+						store_2.GetComponent<BoxCollider>().isTrigger = false;
 						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), store_2);
 						break;
 					case 7:
