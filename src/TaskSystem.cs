@@ -235,7 +235,7 @@ public class TaskSystem : MonoBehaviour
 	/// </summary>
 	public void AddCollection(string currentKey,int count){
 		int collectionCount = GameData.GetInt (currentKey, 0);
-		collectionCount += count;;
+		collectionCount += count;
 
 		GameData.SetInt (currentKey.ToString (), collectionCount);
 		GameData.Flush ();
