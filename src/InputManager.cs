@@ -1356,10 +1356,10 @@ public class InputManager : MonoBehaviour
 									{
 										Config.currentItemList.Add(ItemType.Transparent);
 									}
-									GameObject render = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
-									render.renderer.materials[0].shader = material_Transparents[0].shader;
-									render.renderer.materials[1].shader = material_Transparents[1].shader;
-									render.renderer.materials[2].shader = material_Transparents[2].shader;
+									GameObject roleMesh = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
+									roleMesh.renderer.materials[0].shader = material_Transparents[0].shader;
+									roleMesh.renderer.materials[1].shader = material_Transparents[1].shader;
+									roleMesh.renderer.materials[2].shader = material_Transparents[2].shader;
 
 									if (transparent_linshi > 0)
 									{
@@ -2061,10 +2061,10 @@ public class InputManager : MonoBehaviour
 		{
 			roleObj.GetComponent<BoxCollider>().isTrigger = false;
 			Config.currentItemList.Remove(ItemType.Transparent);
-			GameObject render = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
-			render.renderer.materials[0].shader = ori_material[0].shader;
-			render.renderer.materials[1].shader = ori_material[1].shader;
-			render.renderer.materials[2].shader = ori_material[2].shader;
+			GameObject roleMesh = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
+			roleMesh.renderer.materials[0].shader = ori_material[0].shader;
+			roleMesh.renderer.materials[1].shader = ori_material[1].shader;
+			roleMesh.renderer.materials[2].shader = ori_material[2].shader;
 		}
 	}
 
@@ -2076,10 +2076,10 @@ public class InputManager : MonoBehaviour
 			Config.currentItemList.Remove(ItemType.Transparent);
 			transparentCount = 0;
 			firstObj = null;
-			GameObject render = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
-			render.renderer.materials[0].shader = ori_material[0].shader;
-			render.renderer.materials[1].shader = ori_material[1].shader;
-			render.renderer.materials[2].shader = ori_material[2].shader;
+			GameObject roleMesh = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
+			roleMesh.renderer.materials[0].shader = ori_material[0].shader;
+			roleMesh.renderer.materials[1].shader = ori_material[1].shader;
+			roleMesh.renderer.materials[2].shader = ori_material[2].shader;
 		}
 	}
 
@@ -2110,8 +2110,8 @@ public class InputManager : MonoBehaviour
 	public void LightTrapTrigger()
 	{
 		TrapTrigger();
-		GameObject render = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
-		Material[] mas = render.renderer.materials;
+		GameObject roleMesh = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
+		Material[] mas = roleMesh.renderer.materials;
 		mas[1].mainTexture = lightRoles[0];
 		mas[2].mainTexture = lightRoles[1];
 		isLight = true;
@@ -2121,8 +2121,8 @@ public class InputManager : MonoBehaviour
 	private void LightTrapReset()
 	{
 		isLight = false;
-		GameObject render = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
-		Material[] mas = render.renderer.materials;
+		GameObject roleMesh = GameObject.FindGameObjectWithTag(ElementTag.Person_sub.ToString());
+		Material[] mas = roleMesh.renderer.materials;
 		mas[1].mainTexture = lightRoles[3];
 		mas[2].mainTexture = lightRoles[4];
 	}
