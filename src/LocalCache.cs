@@ -165,9 +165,9 @@ public class LocalCache {
 		if (!gamePostionCache.ContainsKey (position)) {
 			gamePostionCache.Add(position,obj);
 			if(obj.tag==ElementTag.Box.ToString()){
-				gameCloneObjectCache.Add (gamePostionCache[position].gameObject.GetInstanceID(),new GameCloneConfig (obj, true, 11));
+				gameCloneObjectCache.Add (gamePostionCache[position].gameObject.GetInstanceID(),new GameCloneConfig (obj, true, Config.BOX));
 			}else if(obj.tag==ElementTag.Stone.ToString()){
-				gameCloneObjectCache.Add (gamePostionCache[position].gameObject.GetInstanceID(),new GameCloneConfig (obj, true, 19));
+				gameCloneObjectCache.Add (gamePostionCache[position].gameObject.GetInstanceID(),new GameCloneConfig (obj, true, Config.STORE));
 			}
 		}
 	}
