@@ -63,7 +63,7 @@ public class ItemInit : MonoBehaviour {
 			int x = Random.Range (1, 14);
 			int z = Random.Range (1, 14);
 			// A cell qualifies only when layer one holds 2 and layer two holds 0.
-			if (map_layer1 [x, z] == 2 && map_layer1 [x, z] != 17 && map_layer2 [x, z] == 0 && map_layer2[x,z] != 18 && map_layer2[x,z] != 15 && map_layer2[x,z] != 19 && map_layer2[x,z] != 11) {
+			if (map_layer1 [x, z] == Config.FLOOR && map_layer1 [x, z] != Config.WATER_ROAD && map_layer2 [x, z] == 0 && map_layer2[x,z] != Config.WALL_SIDE && map_layer2[x,z] != Config.TREE && map_layer2[x,z] != Config.STORE && map_layer2[x,z] != Config.BOX) {
 				// Row x becomes world z and column z becomes world x, e.g. x=3, z=7 gives (70,
 				// 3.5, 30).
 				Vector3 posKey = new Vector3 (z * 10, itemPostionY, x * 10);
@@ -78,7 +78,7 @@ public class ItemInit : MonoBehaviour {
 
 			int x = Random.Range (1, 14);
 			int z = Random.Range (1, 14);
-			if (map_layer1 [x, z] == 2 && map_layer1 [x, z] != 17 && map_layer2 [x, z] == 0 && map_layer2[x,z] != 18 && map_layer2[x,z] != 15 && map_layer2[x,z] != 19 && map_layer2[x,z] != 11) {
+			if (map_layer1 [x, z] == Config.FLOOR && map_layer1 [x, z] != Config.WATER_ROAD && map_layer2 [x, z] == 0 && map_layer2[x,z] != Config.WALL_SIDE && map_layer2[x,z] != Config.TREE && map_layer2[x,z] != Config.STORE && map_layer2[x,z] != Config.BOX) {
 				Vector3 posKey = new Vector3 (z * 10, itemPostionY, x * 10);
 				magicRune = Resources.Load ("GameResource/Item/rune") as GameObject;
 				Instantiate (magicRune, posKey, magicRune.transform.rotation);
