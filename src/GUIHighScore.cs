@@ -75,7 +75,7 @@ public class GUIHighScore : MonoBehaviour {
 	private int pageLength=5;
 	private int totalscore = 0;
 
-	private string name=string.Empty;
+	private string editName=string.Empty;
 
 	void Start(){
 		totalscore = GameData.GetInt (GameKey.Score.ToString());
@@ -297,21 +297,21 @@ public class GUIHighScore : MonoBehaviour {
 				// A name containing any character in this CJK range is capped at 6 characters,
 				// otherwise at 12. The cap runs before the TextField, so an over-long entry is cut
 				// on the following frame.
-				if(Regex.IsMatch(name, "[一-龥]+")){
-					if(name.Length>6){
-						name=name.Substring(0,6);
+				if(Regex.IsMatch(editName, "[一-龥]+")){
+					if(editName.Length>6){
+						editName=editName.Substring(0,6);
 					}
 				}else{
-					if(name.Length>12){
-						name=name.Substring(0,12);
+					if(editName.Length>12){
+						editName=editName.Substring(0,12);
 					}
 				}
-				name=GUI.TextField(dialogUserNameRect,name,dialogUserNameStyle);
+				editName=GUI.TextField(dialogUserNameRect,editName,dialogUserNameStyle);
 				if(GUI.Button(dialogSaveBtnRect,string.Empty,dialogSaveBtnStyle)){
 					// The dialog closes at once. The shown name changes only after the host
 					// reports success through updateUserResult.
 					isDialog=false;
-					UpdateUser(name,"false");
+					UpdateUser(editName,"false");
 				}
 				if(GUI.Button(dialogCloseRect,string.Empty,closeBtnStyle)){
 					isDialog=false;
@@ -651,7 +651,7 @@ public class GUIHighScore : MonoBehaviour {
 		string score=(string)jsonNode["score"];
 		string userName=(string)jsonNode["userName"];
 		// Seeds the rename field with the server name, so the dialog opens with the current name.
-		name=userName;
+		editName=userName;
 		userInfoModel=new UserInfoModel(bossKills,deadTimes,killMonsterNum,level,ranking,score,userName);
 	}
 	/// <summary>
@@ -681,8 +681,8 @@ public class GUIHighScore : MonoBehaviour {
 	/// <param name="text">返回结果</param>
 	public void updateUserResult(string text){
 		if(text.Equals("success")&&userInfoModel!=null){
-			// name holds the text last typed in the dialog, which is what was sent to UpdateUser.
-			userInfoModel.userName=name;
+			// editName holds the text last typed in the dialog, which is what was sent to UpdateUser.
+			userInfoModel.userName=editName;
 		}
 	}
 	/// <summary>
