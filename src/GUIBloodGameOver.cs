@@ -51,7 +51,7 @@ public class GUIBloodGameOver : MonoBehaviour {
 	
 	private string itemName,chenghao;
 	
-	private int num, goldNum;
+	private int itemNum, goldNum;
 
 	private float invTime;
 	
@@ -768,8 +768,8 @@ public class GUIBloodGameOver : MonoBehaviour {
 			name = EnToCn();
 			if (!bossItemList.ContainsKey(name))
 			{
-				bossItemList.Add(name, num);
-				ComponentFactory.taskSystem.AddCollection(itemName, num);
+				bossItemList.Add(name, itemNum);
+				ComponentFactory.taskSystem.AddCollection(itemName, itemNum);
 			}
 		}
 	}
@@ -798,55 +798,55 @@ public class GUIBloodGameOver : MonoBehaviour {
 		{
 			case "Potence":
 				cn = "j1_b";
-				num = UnityEngine.Random.Range(1, 6);
+				itemNum = UnityEngine.Random.Range(1, 6);
 				break;
 			case "Arcane":
 				cn = "j2_b";
-				num = UnityEngine.Random.Range(1, 6);
+				itemNum = UnityEngine.Random.Range(1, 6);
 				break;
 			case "ArcaneExplosion":
 				cn = "j3_b";
-				num = UnityEngine.Random.Range(1, 6);
+				itemNum = UnityEngine.Random.Range(1, 6);
 				break;
 			case "Transparent":
 				cn = "j4_b";
-				num = UnityEngine.Random.Range(1, 6);
+				itemNum = UnityEngine.Random.Range(1, 6);
 				break;
 			case "Freeze":
 				cn = "j5_b";
-				num = UnityEngine.Random.Range(1, 6);
+				itemNum = UnityEngine.Random.Range(1, 6);
 				break;
 			case "Fire":
 				cn = "j6_b";
-				num = UnityEngine.Random.Range(1, 6);
+				itemNum = UnityEngine.Random.Range(1, 6);
 				break;
 			case "Bingjicao":
 				cn = "bingjicao";
-				num = UnityEngine.Random.Range(1, 3);
+				itemNum = UnityEngine.Random.Range(1, 3);
 				break;
 			case "Hongyaoshi":
 				cn = "hongyaoshi";
-				num = UnityEngine.Random.Range(1, 3);
+				itemNum = UnityEngine.Random.Range(1, 3);
 				break;
 			case "Xukongsuipian":
 				cn = "xukong";
-				num = UnityEngine.Random.Range(1, 3);
+				itemNum = UnityEngine.Random.Range(1, 3);
 				break;
 			case "Mohuangcao":
 				cn = "mohuangcao";
-				num = UnityEngine.Random.Range(1, 3);
+				itemNum = UnityEngine.Random.Range(1, 3);
 				break;
 			case "Xingchenzhixie":
 				cn = "xingchenzhixie";
-				num = UnityEngine.Random.Range(1, 3);
+				itemNum = UnityEngine.Random.Range(1, 3);
 				break;
 			case "Tianxiangyulu":
 				cn = "tianxiangyulu";
-				num = UnityEngine.Random.Range(1, 3);
+				itemNum = UnityEngine.Random.Range(1, 3);
 				break;
 			case "Mochen":
 				cn = "mochen";
-				num = UnityEngine.Random.Range(1, 3);
+				itemNum = UnityEngine.Random.Range(1, 3);
 				break;
 		}
 		return cn;
