@@ -1092,15 +1092,15 @@ public class GUIStorage : MonoBehaviour {
 				}
 				// The indexer throws if currentKey has no entry. Every key that can open the
 				// dialog is added in InitDetail.
-				string text = detailDic[currentKey];
+				string detailText = detailDic[currentKey];
 				// Long descriptions (more than 20 characters) use the left-aligned wrapping style
 				// in the wider rect. Short ones, such as the sell prompts, are centred.
-				if(text.Length>20)
+				if(detailText.Length>20)
 				{
-					GUI.Label (dialogtextRect,text,dialogTextStyle);
+					GUI.Label (dialogtextRect,detailText,dialogTextStyle);
 				}else
 				{
-					GUI.Label (dialogtext2Rect,text,dialogText2Style);
+					GUI.Label (dialogtext2Rect,detailText,dialogText2Style);
 				}
 				// The box is sanitised before it is drawn. Any text that is not all digits,
 				// including an empty box, goes back to "1". Values above 99 (three digits or more
