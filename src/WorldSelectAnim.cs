@@ -4,7 +4,7 @@ public class WorldSelectAnim : MonoBehaviour
 {
 
 	public  float postionY;
-	private int num;
+	private int step;
 	public bool isAnim;
 	private float transformY;
 	private float moveY;
@@ -16,7 +16,6 @@ public class WorldSelectAnim : MonoBehaviour
 	void Start ()
 	{
 		transformY=transform.position.y;
-		Vector3 s= transform.position;
 	}
 	
 	private float rotationY=0.5f;
@@ -25,23 +24,23 @@ public class WorldSelectAnim : MonoBehaviour
 	{
 		if (!isRotationAnim) {
 			// 随地图创建循环移动y坐标20到-20
-			if (num >=-100&&!isAnim) {
-				num++;
+			if (step >=-100&&!isAnim) {
+				step++;
 				moveY+=postionY;
 				transform.position=new Vector3(transform.position.x,
 				                                                      transformY+moveY,
 				                                                     transform.position.z);
-				if(num==100){
+				if(step==100){
 					isAnim=true;
 				}
 			}
-			if(num<=100&&isAnim){
-				num--;
+			if(step<=100&&isAnim){
+				step--;
 				moveY-=postionY;
 				transform.position=new Vector3(transform.position.x,
 				                                                      transformY+moveY,
 				                                                     transform.position.z);
-				if(num==-100){
+				if(step==-100){
 					isAnim=false;
 				}
 			}
