@@ -14,7 +14,7 @@ public class InfoTip : MonoBehaviour
 	
 	private string runeName;
 	private string itemName;
-	private int num;
+	private int itemNum;
 
 	// Use this for initialization
 	void Start ()
@@ -48,7 +48,7 @@ public class InfoTip : MonoBehaviour
 
 		if (isBaoXiang) {
 			
-			GUI.Label (itemTipRect, "[" + itemName + "] x "+ num , itemTipStyle);
+			GUI.Label (itemTipRect, "[" + itemName + "] x "+ itemNum , itemTipStyle);
 			
 			if (Time.time - itemTime > 2) {
 				
@@ -73,6 +73,6 @@ public class InfoTip : MonoBehaviour
 	}
 	public void setNum (int itemNum)
 	{
-		this.num = itemNum;
+		this.itemNum = itemNum;
 	}
 }
