@@ -216,9 +216,9 @@ public class GUISelectWorld : MonoBehaviour
 	}
 
     // 移动镜头达到指定位置
-    void MoveCamera(int num)
+    void MoveCamera(int world)
     {
-        switch (num)
+        switch (world)
         {
             case 1:
                 iTween.MoveTo(camera.gameObject, new Vector3(-3045f,14f,6f), 2);
@@ -246,8 +246,8 @@ public class GUISelectWorld : MonoBehaviour
                 Config.currentWorld = 5;
                 break;
         }
-        // Runs for every num, so a world instance named for num must exist or this throws.
-        WorldSelectAnim anim = GameObject.Find("world" + num + "(Clone)").gameObject.GetComponent("WorldSelectAnim") as WorldSelectAnim;
+        // Runs for every world number, so a world instance named for it must exist or this throws.
+        WorldSelectAnim anim = GameObject.Find("world" + world + "(Clone)").gameObject.GetComponent("WorldSelectAnim") as WorldSelectAnim;
 
         anim.isRotationAnim = true;
         anim.PlayAnim(false);
