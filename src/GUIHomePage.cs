@@ -64,12 +64,12 @@ public class GUIHomePage : MonoBehaviour {
 			if(Config.currentMode == GameMode.HomePage)
 			{
 				GameData.Flush();
-				int g = GameData.GetInt(GameKey.Review.ToString(),0);
+				int review = GameData.GetInt(GameKey.Review.ToString(),0);
 				AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 				// A nonzero Review value means the review reward was already credited by
 				// GoldResult, so the plain exit prompt is shown instead of the review offer.
-				if(g != 0)
+				if(review != 0)
 				{
 					jo.Call("gameExit","感谢您的游玩","try");
 				}
