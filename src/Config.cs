@@ -306,12 +306,12 @@ public class Config //游戏控制基本配置
     public static int jingshenCount = 3;
     public static int kangxingCount = 3;
     /// <summary>
-    /// These take the tile code DARK_TRAP, so each is 10. Changing DARK_TRAP changes all four.
+    /// Progress each stat upgrade adds.
     /// </summary>
-    public static int addxingyun = DARK_TRAP;
-    public static int addlianjin = DARK_TRAP;
-    public static int addjingshen = DARK_TRAP;
-    public static int addkangxing = DARK_TRAP;
+    public static int addxingyun = 10;
+    public static int addlianjin = 10;
+    public static int addjingshen = 10;
+    public static int addkangxing = 10;
 
     /// <summary>
     /// Weighted table with inclusive Min..Max ranges. The ranges are contiguous from 1 to 99 with
@@ -382,10 +382,9 @@ public class Config //游戏控制基本配置
     /// </summary>
     public static int Arcanehurt = 30;
     /// <summary>
-    /// Takes the value 20 from the tile code BLOOD_MONSTER_LONG, so editing that code also changes
-    /// this damage.
+    /// 冰能爆弹伤害值
     /// </summary>
-    public static int Freezehurt = BLOOD_MONSTER_LONG;
+    public static int Freezehurt = 20;
     public static int Firehurt = 40;
     public static int ArcaneExplosionhurt = 40;
     ///////////////////////////////////////////////////////////
