@@ -156,24 +156,24 @@ public class MonsterAI : MonoBehaviour
 					// StartBegin clears isIce for that.
 					Config.monsterObjQueue.Enqueue(base.gameObject);
 					base.gameObject.SetActive(false);
-					GameObject game = null;
+					GameObject iceBox = null;
 					switch (this.currentDirection) {
 					case RoleDirection.Front:
-						game = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.frontRotation2) as GameObject;
+						iceBox = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.frontRotation2) as GameObject;
 						break;
 					case RoleDirection.Back:
-						game = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.backRotation2) as GameObject;
+						iceBox = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.backRotation2) as GameObject;
 						break;
 					case RoleDirection.Left:
-						game = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.leftRotation2) as GameObject;
+						iceBox = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.leftRotation2) as GameObject;
 						break;
 					case RoleDirection.Right:
-						game = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.rightRotation2) as GameObject;
+						iceBox = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.rightRotation2) as GameObject;
 						break;
 					}
 					// The ice box is registered under the cell key "x"+"z" so other movers treat
 					// the cell as occupied.
-					LocalCache.AddObject(Mathf.RoundToInt(base.transform.position.x).ToString() + Mathf.RoundToInt(base.transform.position.z).ToString(), game);
+					LocalCache.AddObject(Mathf.RoundToInt(base.transform.position.x).ToString() + Mathf.RoundToInt(base.transform.position.z).ToString(), iceBox);
 				} else if (this.isMobao) {
 					this.isBegin = false;
 					GameObject obj = Resource.GetGameObject("Items/MoboItem", 204);
@@ -308,9 +308,8 @@ public class MonsterAI : MonoBehaviour
 	/// </summary>
 	private void ChangeDirection(RoleDirection current)
 	{
-		int num = UnityEngine.Random.Range(1, 5);
-		int num2 = num;
-		switch (num2) {
+		int direction = UnityEngine.Random.Range(1, 5);
+		switch (direction) {
 		case 1:
 			if (current != RoleDirection.Front) {
 				this.currentDirection = RoleDirection.Front;
@@ -378,7 +377,7 @@ public class MonsterAI : MonoBehaviour
 	{
 		// Once delay seconds pass, picks a new 8-15 s delay and arms the next wait window via
 		// isFirst.
-		if (Time.time - this.delayTime > (float)this.delay) {
+		if (Time.time - this.delayTime > this.delay) {
 			this.delay = UnityEngine.Random.Range(8, 16);
 			this.isFirst = true;
 			this.delayTime = Time.time;
@@ -407,17 +406,17 @@ public class MonsterAI : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider col)
 	{
-		if (col.gameObject.tag == ElementTag.Person.ToString() && this.isPlayStart && col.gameObject.tag == ElementTag.Person.ToString() && this.isPlayStart) {
+		if (col.gameObject.tag == ElementTag.Person.ToString() && this.isPlayStart) {
 			Quaternion roleRotation = ComponentFactory.inputManager.GetRoleRotation();
-			bool flag = ComponentFactory.inputManager.isRoleStop();
+			bool isRoleStop = ComponentFactory.inputManager.isRoleStop();
 			// Same yaw as the player means approaching from behind, so the monster turns to face
 			// the player.
 			if (Mathf.RoundToInt(base.transform.rotation.eulerAngles.y) - Mathf.RoundToInt(roleRotation.eulerAngles.y) == 0) {
-				base.transform.rotation = Quaternion.Euler(0f, (float)(Mathf.RoundToInt(roleRotation.eulerAngles.y) + 180), 0f);
+				base.transform.rotation = Quaternion.Euler(0f, Mathf.RoundToInt(roleRotation.eulerAngles.y) + 180, 0f);
 			} else
 			if (Mathf.Abs(Mathf.Abs(Mathf.RoundToInt(base.transform.rotation.eulerAngles.y)) - Mathf.Abs(Mathf.RoundToInt(roleRotation.eulerAngles.y))) == 90 || Mathf.Abs(Mathf.Abs(Mathf.RoundToInt(base.transform.rotation.eulerAngles.y)) - Mathf.Abs(Mathf.RoundToInt(roleRotation.eulerAngles.y))) == 270) {
-				if (!flag) {
-					base.transform.rotation = Quaternion.Euler(0f, (float)(Mathf.RoundToInt(roleRotation.eulerAngles.y) + 180), 0f);
+				if (!isRoleStop) {
+					base.transform.rotation = Quaternion.Euler(0f, Mathf.RoundToInt(roleRotation.eulerAngles.y) + 180, 0f);
 				}
 			}
 			this.attack();
