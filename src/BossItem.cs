@@ -3,18 +3,18 @@ using UnityEngine;
 public class BossItem
 {
 	
-	private Texture2D name;
+	private Texture2D texture;
 	
 	private int num;
 
-	public BossItem (Texture2D name1,int num1)
+	public BossItem (Texture2D texture,int num)
 	{
-		this.name = name1;
-		this.num = num1;
+		this.texture = texture;
+		this.num = num;
 	
 	}
 	public Texture2D GetName(){
-		return name;
+		return texture;
 	}
 	public int GetNum(){
 		return num;
