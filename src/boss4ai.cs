@@ -78,10 +78,10 @@ public class Boss4AI : MonoBehaviour {
 				// next interval is drawn between the current one and 35, so it never shrinks; once
 				// it reaches 35 it stays there.
 				if (Time.time - dazhaoTime > dazhaoInterval) {
-					GameObject obj1 = (GameObject)Instantiate(Resources.Load("Tips/Boss4Tip1"));
-					GameObject obj2 = (GameObject)Instantiate(Resources.Load("Tips/Boss4Tip2"));
-					Destroy(obj1, 4f);
-					Destroy(obj2, 4f);
+					GameObject tip1 = (GameObject)Instantiate(Resources.Load("Tips/Boss4Tip1"));
+					GameObject tip2 = (GameObject)Instantiate(Resources.Load("Tips/Boss4Tip2"));
+					Destroy(tip1, 4f);
+					Destroy(tip2, 4f);
 					Invoke("FireItem", 6f);
 					// Random.Range with ints excludes the upper bound, so this yields at most 34
 					// until the interval equals 35, when it returns 35.
@@ -530,11 +530,11 @@ public class Boss4AI : MonoBehaviour {
 		GameObject obj = Resources.Load ("GameResource/3DText") as GameObject;
 		kouxueObj = Instantiate(obj, new Vector3(transform.position.x, transform.position.y + 2f, transform.position.z), obj.transform.rotation) as GameObject;
 		kouxueObj.GetComponent<MeshRenderer>().materials[0].color = Color.red;
-		TextMesh text = kouxueObj.GetComponent<TextMesh>();
+		TextMesh textMesh = kouxueObj.GetComponent<TextMesh>();
 		Config.iconTime = Time.time;
 		switch (status) {
 		case 1:
-			text.text = "免疫";
+			textMesh.text = "免疫";
 			Config.currentBossStatus = BossStatus.Mianyi;
 			break;
 		case 2:
@@ -550,7 +550,7 @@ public class Boss4AI : MonoBehaviour {
 				Config.currentBossStatus = BossStatus.Kouxue;
 			}
 			boss4Hp -= value;
-			text.text = "-" + value;
+			textMesh.text = "-" + value;
 			break;
 		default:
 			if (Config.currentItemList.Contains (ItemType.Potence)) {
@@ -563,12 +563,12 @@ public class Boss4AI : MonoBehaviour {
 				Config.currentBossStatus = BossStatus.Kouxue;
 			}
 			boss4Hp -= value;
-			text.text = "-" + value;
+			textMesh.text = "-" + value;
 			break;
 		}
-		Config.kouxueValue = text.text;
+		Config.kouxueValue = textMesh.text;
 	
-		text.fontSize = (int)(40f * GUIConfig.scaleX);
+		textMesh.fontSize = (int)(40f * GUIConfig.scaleX);
 		isKouxueAnimation = true;
 		
 		// HP at or below 0 counts as a kill.
