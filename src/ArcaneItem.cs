@@ -82,9 +82,9 @@ public class ArcaneItem : MonoBehaviour
 
             // The monster kill count is read, incremented and saved at once, so a kill counts even
             // if the level is never finished.
-            int num = GameData.GetInt(GameKey.ShaguaiCount.ToString(), 0);
-            num++;
-            GameData.SetInt(GameKey.ShaguaiCount.ToString(), num);
+            int shaguaiCount = GameData.GetInt(GameKey.ShaguaiCount.ToString(), 0);
+            shaguaiCount++;
+            GameData.SetInt(GameKey.ShaguaiCount.ToString(), shaguaiCount);
             GameData.Flush();
 
             

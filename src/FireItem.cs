@@ -68,9 +68,9 @@ public class FireItem : MonoBehaviour
                 //随机宝箱
                 ComponentFactory.inputManager.RandomBaoxiang(col.gameObject.transform.position, col.gameObject.transform.rotation);
 
-                int num = GameData.GetInt(GameKey.ShaguaiCount.ToString(), 0);
-                num++;
-                GameData.SetInt(GameKey.ShaguaiCount.ToString(),num);
+                int shaguaiCount = GameData.GetInt(GameKey.ShaguaiCount.ToString(), 0);
+                shaguaiCount++;
+                GameData.SetInt(GameKey.ShaguaiCount.ToString(),shaguaiCount);
                 GameData.Flush();
             }
            
