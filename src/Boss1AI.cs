@@ -522,7 +522,7 @@ public class Boss1AI : MonoBehaviour
 			if(Config.currentItemList.Contains(ItemType.Potence)){
 				// The critical item is consumed on use and adds 20%, truncated to a whole number,
 				// e.g. 37 becomes 44.
-				value = (int)((float)value * 1.2f);
+				value = (int)(value * 1.2f);
 				Config.currentBossStatus = BossStatus.Baoji;
 				GameObject effect = GameObject.FindGameObjectWithTag(ElementTag.PotenceItem.ToString());
 				effect.particleEmitter.emit = false;

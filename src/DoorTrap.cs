@@ -13,7 +13,7 @@ public class DoorTrap : MonoBehaviour
 	void Start ()
 	{
 		GUIConfig.GetGUIConfig ();
-		if ((Texture2D)tip==null) {
+		if (tip==null) {
 		
 			tip = Resources.Load ("Textures/Tip/txt_need") as Texture2D;
 		}
