@@ -527,9 +527,9 @@ public class Boss2AI : MonoBehaviour {
 		// The kill counter is saved once. Health is then clamped to 0 so the value read from
 		// GetBossHp is never negative.
 		if(boss2Hp <= 0){ 
-			int value1 = GameData.GetInt (GameKey.ShaBossCount.ToString (), 0);
-			value1 ++ ;
-			GameData.SetInt (GameKey.ShaBossCount.ToString (),value1);
+			int shaBossCount = GameData.GetInt (GameKey.ShaBossCount.ToString (), 0);
+			shaBossCount ++ ;
+			GameData.SetInt (GameKey.ShaBossCount.ToString (),shaBossCount);
 			GameData.Flush ();
 
 			boss2Hp = 0f;
