@@ -224,18 +224,17 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		static bool held, down, up, wasHeld;
+		static bool held, down, up;
 		static Vector2 guiPos, lastGuiPos;
 		static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static KeyCode frameKey;
 		static char frameChar;
 		static bool moved, keyEvent;
 
-		internal static void Reset() { held = down = up = wasHeld = moved = false; keysDown.Clear(); frameKey = KeyCode.None; }
+		internal static void Reset() { held = down = up = moved = false; keysDown.Clear(); frameKey = KeyCode.None; }
 		internal static void BeginFrame()
 		{
 			down = up = moved = false;
-			wasHeld = held;
 			lastGuiPos = guiPos;
 			keysDown.Clear();
 			frameKey = KeyCode.None;
