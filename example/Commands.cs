@@ -9,7 +9,6 @@ using UnityEngine;
 
 public static partial class Host
 {
-	const float tapFrames = 1;
 	static int shownLog;
 
 	// Runs one command line; returns what it prints.
