@@ -382,7 +382,7 @@ public class Config //游戏控制基本配置
     /// </summary>
     public static int Arcanehurt = 30;
     /// <summary>
-    /// 冰能爆弹伤害值
+    /// Damage of the Freeze rune's shot.
     /// </summary>
     public static int Freezehurt = 20;
     public static int Firehurt = 40;
