@@ -13,7 +13,7 @@ public class BossItem
 		this.num = num;
 	
 	}
-	public Texture2D GetName(){
+	public Texture2D GetTexture(){
 		return texture;
 	}
 	public int GetNum(){

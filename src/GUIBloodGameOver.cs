@@ -311,7 +311,7 @@ public class GUIBloodGameOver : MonoBehaviour {
 			
 			for(int i = 0 ; i< bossItemList.Count;i++)
 			{
-				GUI.DrawTexture(bossItemRect[i], itemTexture[i].GetName());
+				GUI.DrawTexture(bossItemRect[i], itemTexture[i].GetTexture());
 				GUI.Label(itemNumRect[i], "x" + itemTexture[i].GetNum(), numStyle);
 			}
 		}

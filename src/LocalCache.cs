@@ -207,7 +207,7 @@ public class LocalCache {
 	}
 
 	//判断克隆对象是否被使用
-	public  static bool   IsUser(int gameObjectID){
+	public  static bool   IsUsed(int gameObjectID){
 		// Unknown ids count as unused.
 		if (gameCloneObjectCache.ContainsKey (gameObjectID)) {
 			return gameCloneObjectCache[gameObjectID].isUsed;		

@@ -20,7 +20,7 @@ public class PitfallTrigger : MonoBehaviour
 	private void OnTriggerEnter(Collider col)
 	{
 		// Instance ids registered as users pass too, whatever their tag.
-		if (LocalCache.IsUser(col.gameObject.GetInstanceID()) || col.gameObject.tag == ElementTag.Box.ToString() || col.gameObject.tag == ElementTag.Person.ToString() || col.gameObject.tag == ElementTag.Stone.ToString() || col.gameObject.tag == ElementTag.Monster.ToString() || col.gameObject.tag == ElementTag.Boss1.ToString() || col.gameObject.tag == ElementTag.Boss2.ToString() || col.gameObject.tag == ElementTag.Boss3.ToString() || col.gameObject.tag == ElementTag.Boss4.ToString()) {
+		if (LocalCache.IsUsed(col.gameObject.GetInstanceID()) || col.gameObject.tag == ElementTag.Box.ToString() || col.gameObject.tag == ElementTag.Person.ToString() || col.gameObject.tag == ElementTag.Stone.ToString() || col.gameObject.tag == ElementTag.Monster.ToString() || col.gameObject.tag == ElementTag.Boss1.ToString() || col.gameObject.tag == ElementTag.Boss2.ToString() || col.gameObject.tag == ElementTag.Boss3.ToString() || col.gameObject.tag == ElementTag.Boss4.ToString()) {
 			string selfTag = base.gameObject.tag;
 			if (selfTag == ElementTag.FirePitfall.ToString()) {
 				// The trap is found once by tag and cached; with several traps of one tag,
@@ -83,7 +83,7 @@ public class PitfallTrigger : MonoBehaviour
 	/// </summary>
 	private void OnTriggerExit(Collider col)
 	{
-		if (LocalCache.IsUser(col.gameObject.GetInstanceID()) || col.gameObject.tag == ElementTag.Person.ToString() || col.gameObject.tag == ElementTag.Monster.ToString() || col.gameObject.tag == ElementTag.Boss1.ToString() || col.gameObject.tag == ElementTag.Boss2.ToString() || col.gameObject.tag == ElementTag.Boss3.ToString() || col.gameObject.tag == ElementTag.Boss4.ToString() || col.gameObject.tag == ElementTag.Stone.ToString() || col.gameObject.tag == ElementTag.Box.ToString()) {
+		if (LocalCache.IsUsed(col.gameObject.GetInstanceID()) || col.gameObject.tag == ElementTag.Person.ToString() || col.gameObject.tag == ElementTag.Monster.ToString() || col.gameObject.tag == ElementTag.Boss1.ToString() || col.gameObject.tag == ElementTag.Boss2.ToString() || col.gameObject.tag == ElementTag.Boss3.ToString() || col.gameObject.tag == ElementTag.Boss4.ToString() || col.gameObject.tag == ElementTag.Stone.ToString() || col.gameObject.tag == ElementTag.Box.ToString()) {
 			string selfTag = base.gameObject.tag;
 			if (selfTag == ElementTag.FirePitfall.ToString()) {
 				LocalCache.AddObject(Mathf.RoundToInt(this.curObj.transform.position.x).ToString() + Mathf.RoundToInt(this.curObj.transform.position.z).ToString(), this.curObj);
