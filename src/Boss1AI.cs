@@ -532,7 +532,7 @@ public class Boss1AI : MonoBehaviour
 			}
 			
 			kouxueText.text = "-"+value;
-			boss1Hp -= value;;
+			boss1Hp -= value;
 		}
 		Config.kouxueValue = kouxueText.text;
 		kouxueText.fontSize = (int)(40 * GUIConfig.scaleX);
@@ -559,7 +559,6 @@ public class Boss1AI : MonoBehaviour
 		
 		if (col.gameObject.tag == ElementTag.Person.ToString() && isPlayStart) {
 			Quaternion roleRotation = ComponentFactory.inputManager.GetRoleRotation ();
-			bool temp = ComponentFactory.inputManager.isRoleStop();
 			// If the boss faces the same way as the player (hit from behind), it turns 180° so the
 			// attack faces the player.
 			if(Mathf.RoundToInt(transform.rotation.eulerAngles.y) - Mathf.RoundToInt(roleRotation.eulerAngles.y) == 0 ){

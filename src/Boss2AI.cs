@@ -544,7 +544,6 @@ public class Boss2AI : MonoBehaviour {
 			if(isPlayStart){
 				//攻击
 				Quaternion roleRotation = ComponentFactory.inputManager.GetRoleRotation ();
-				bool isRoleStop = ComponentFactory.inputManager.isRoleStop();
 				// If the boss faces the same yaw as the player, it is turned around by 180° so the
 				// attack faces the player.
 				if(Mathf.RoundToInt(transform.rotation.eulerAngles.y) - Mathf.RoundToInt(roleRotation.eulerAngles.y) == 0){

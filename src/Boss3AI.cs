@@ -685,7 +685,6 @@ public class Boss3AI : MonoBehaviour
 		if(col.gameObject.tag == ElementTag.Person.ToString() && isPlayStart)
 		{			
 			Quaternion roleRotation = ComponentFactory.inputManager.GetRoleRotation();
-			bool isStop = ComponentFactory.inputManager.isRoleStop();
 			
 			// If the boss faces the same yaw as the player, it is turned 180 degrees so the attack
 			// animation faces the player.

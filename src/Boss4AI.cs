@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Grid boss driven by two loops: Update runs timed attacks and the damage-text float, FixedUpdate
-/// runs stepwise walking, blast handling and slow expiry. Nothing acts until Init runs 2.5 s after
-/// Start sets isBegin.
+/// runs stepwise walking, blast handling and slow expiry. Nothing acts until Init, 2.5 s after Start,
+/// sets isBegin.
 /// </summary>
 public class Boss4AI : MonoBehaviour {
 
@@ -586,7 +586,6 @@ public class Boss4AI : MonoBehaviour {
 	void OnTriggerEnter(Collider col) {
 		if (col.gameObject.tag == ElementTag.Person.ToString() && isPlayStart) {
 			Quaternion direction = ComponentFactory.inputManager.GetRoleRotation();
-			bool isRoleStop = ComponentFactory.inputManager.isRoleStop();
 			// If the boss faces the same way as the player, it is hit from behind, so it turns to
 			// face the player before the attack plays.
 			if (Mathf.RoundToInt(transform.rotation.eulerAngles.y) - Mathf.RoundToInt(direction.eulerAngles.y)  == 0) {
