@@ -87,27 +87,27 @@ public class MapInit : MonoBehaviour {
 				int type = map_layer_1[u, v];
 				
 				switch (type) {
-					case 2:
-						CreateGameObject(pos, 2);
+					case Config.FLOOR:
+						CreateGameObject(pos, Config.FLOOR);
 						break;
-					case 3:
-						CreateGameObject(pos, 3);
+					case Config.ICE_TRAP_SWICTH:
+						CreateGameObject(pos, Config.ICE_TRAP_SWICTH);
 					break;
-					case 4:
-					CreateGameObject(pos, 4);
+					case Config.LIGHT_TRAP_SWICTH:
+					CreateGameObject(pos, Config.LIGHT_TRAP_SWICTH);
 					break;
-					case 5:
-						CreateGameObject(pos, 5);
+					case Config.FIRE_TRAP_SWICTH:
+						CreateGameObject(pos, Config.FIRE_TRAP_SWICTH);
 						break;
-					case 6:
-						CreateGameObject(pos, 6);
+					case Config.DARK_TRAP_SWICTH:
+						CreateGameObject(pos, Config.DARK_TRAP_SWICTH);
 						break;
-					case 17:
+					case Config.WATER_ROAD:
 						// The position key joins x and z with no separator, so different cells can
 						// share a key. For example, x = 110, z = 0 and x = 1, z = 100 would both
-						// give "1100" if x = 1 occurred. Since every x is a multiple of 10, x =
-						// 110, z = 0 and x = 10, z = 100 really do collide.
-						LocalCache.AddGamePostionCache(pos.x.ToString()+pos.z.ToString(), CreateGameObject(pos, 17));
+						// give "1100" if x = 1 occurred. Every x and z here is a multiple of 10, and
+						// no two such cells of the grid share a key.
+						LocalCache.AddGamePostionCache(pos.x.ToString()+pos.z.ToString(), CreateGameObject(pos, Config.WATER_ROAD));
 						break;
 				}
 			}
@@ -122,73 +122,73 @@ public class MapInit : MonoBehaviour {
 				int type = map_layer_2[u, v];
 				
 				switch (type) {
-					case 1:
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(pos, 1));
+					case Config.WALL:
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(pos, Config.WALL));
 						break;
-					case 18:
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(pos, 18));
+					case Config.WALL_SIDE:
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(pos, Config.WALL_SIDE));
 						break;
-					case 13:
+					case Config.PERSON:
 						// The player is not built here. LocalCache only records the position,
 						// using a fixed height of 0.1825867.
 						LocalCache.AddPerson( new Vector3(pos.x, 0.1825867f, pos.z) );
 						break;
-					case 16:
+					case Config.MONSTER:
 						// This result is kept only in a field, and nothing is placed at this cell.
 						// The monster index is what ties the cached spawn position to later
 						// spawning, so it must advance once per monster.
-						moster = Resource.GetGameObject("Person/monster", 16);
+						moster = Resource.GetGameObject("Person/monster", Config.MONSTER);
 						// Config.masterIndex is shared with type 21, so long-range and short-range
 						// counts are kept in separate counters but the regular and short monsters
 						// share one. It is never reset in this method.
 						LocalCache.AddmonsterCache( Config.masterIndex, new Vector3(pos.x, 1.2f, pos.z));
 						Config.masterIndex ++;
 						break;
-					case 11:
-						GameObject box_2 = CreateGameObject(pos, 11);
+					case Config.BOX:
+						GameObject box_2 = CreateGameObject(pos, Config.BOX);
 						box_2.GetComponent<BoxCollider>().isTrigger = false;
 						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), box_2);
 						break;
-					case 14:
+					case Config.LEVELUP:
 						// Each type that is stacked on top of the ground has its own height: doors
 						// 0.3, crystals and light traps 6.0, snow traps 4.0, fire traps 4.2, dark
 						// traps 1.5.
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 0.3f, pos.z), 14));
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 0.3f, pos.z), Config.LEVELUP));
 						break;
-					case 12:
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 6.0f, pos.z), 12));
+					case Config.MAGIC_FRAGMENT:
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 6.0f, pos.z), Config.MAGIC_FRAGMENT));
 						break;
-					case 15:
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(pos, 15));
+					case Config.TREE:
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(pos, Config.TREE));
 						break;
-					case 19:
-						GameObject store_2 = CreateGameObject(pos, 19);
+					case Config.STORE:
+						GameObject store_2 = CreateGameObject(pos, Config.STORE);
 						store_2.GetComponent<BoxCollider>().isTrigger = false;
 						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), store_2);
 						break;
-					case 7:
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 4.0f, pos.z), 7));
+					case Config.ICE_TRAP:
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 4.0f, pos.z), Config.ICE_TRAP));
 						break;
-					case 9:
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 4.2f, pos.z), 9));
+					case Config.FIRE_TRAP:
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 4.2f, pos.z), Config.FIRE_TRAP));
 						break;
-					case 8:
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 6.0f, pos.z), 8));
+					case Config.LIGHT_TRAP:
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 6.0f, pos.z), Config.LIGHT_TRAP));
 						break;
-					case 10:
-						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 1.5f, pos.z), 10));
+					case Config.DARK_TRAP:
+						LocalCache.AddGamePostionCache(pos.x.ToString() + pos.z.ToString(), CreateGameObject(new Vector3(pos.x, 1.5f, pos.z), Config.DARK_TRAP));
 						break;
-					case 20:
-						blood_long_monster = Resource.GetGameObject("GameResource/World" + Config.currentWorld + "/blood_monster_long", 20);
+					case Config.BLOOD_MONSTER_LONG:
+						blood_long_monster = Resource.GetGameObject("GameResource/World" + Config.currentWorld + "/blood_monster_long", Config.BLOOD_MONSTER_LONG);
 						LocalCache.AddLongMonsterCache( Config.longMonsterIndex, new Vector3(pos.x, 1.2f, pos.z));
 						Config.longMonsterIndex ++;
 						break;
-					case 21:
-						blood_short_monster = Resource.GetGameObject("GameResource/World" + Config.currentWorld + "/blood_monster_short", 21);
+					case Config.BLOOD_MONSTER_SHORT:
+						blood_short_monster = Resource.GetGameObject("GameResource/World" + Config.currentWorld + "/blood_monster_short", Config.BLOOD_MONSTER_SHORT);
 						LocalCache.AddmonsterCache( Config.masterIndex, new Vector3(pos.x, 1.2f, pos.z));
 						Config.masterIndex ++;
 						break;
-					case 22:
+					case Config.BLOOD_BOSS:
 						// Only the boss position is recorded here, at monster height 1.2.
 						LocalCache.AddBossPerson( new Vector3(pos.x, 1.2f, pos.z) );
 						break;
@@ -208,107 +208,107 @@ public class MapInit : MonoBehaviour {
 		//根据类型判断克隆的新GameObject
 		GameObject element = null;
 		switch (elementType) {
-			case 2:
+			case Config.FLOOR:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/road" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/road" , 2);				
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/road" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/road" , Config.FLOOR);				
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 2);
+			LocalCache.AddCacheGameObject(element, Config.FLOOR);
 			break;
-			case 3:
+			case Config.ICE_TRAP_SWICTH:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/icePitfall" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/icePitfall", 3);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/icePitfall" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/icePitfall", Config.ICE_TRAP_SWICTH);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 3);
+			LocalCache.AddCacheGameObject(element, Config.ICE_TRAP_SWICTH);
 			break;
-			case 4:
+			case Config.LIGHT_TRAP_SWICTH:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/lightPitfall" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/lightPitfall", 4);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/lightPitfall" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/lightPitfall", Config.LIGHT_TRAP_SWICTH);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 4);
+			LocalCache.AddCacheGameObject(element, Config.LIGHT_TRAP_SWICTH);
 			break;
-			case 5:
+			case Config.FIRE_TRAP_SWICTH:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/firePitfall" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/firePitfall", 5);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/firePitfall" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/firePitfall", Config.FIRE_TRAP_SWICTH);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 5);
+			LocalCache.AddCacheGameObject(element, Config.FIRE_TRAP_SWICTH);
 			break;
-			case 6:
+			case Config.DARK_TRAP_SWICTH:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/darkPitfall" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/darkPitfall" , 6);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/darkPitfall" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/darkPitfall" , Config.DARK_TRAP_SWICTH);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 6);
+			LocalCache.AddCacheGameObject(element, Config.DARK_TRAP_SWICTH);
 			break;
-			case 18:
+			case Config.WALL_SIDE:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/sideLine" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/sideLine", 18);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/sideLine" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/sideLine", Config.WALL_SIDE);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 18);
+			LocalCache.AddCacheGameObject(element, Config.WALL_SIDE);
 			break;
-			case 17:
+			case Config.WATER_ROAD:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/water" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/water", 17);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/water" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/water", Config.WATER_ROAD);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 17);
+			LocalCache.AddCacheGameObject(element, Config.WATER_ROAD);
 			break;
-			case 1:
+			case Config.WALL:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/side" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/side", 1);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/side" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/side", Config.WALL);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 1);
+			LocalCache.AddCacheGameObject(element, Config.WALL);
 			break;
-			case 11:
+			case Config.BOX:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/box" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/box", 11);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/box" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/box", Config.BOX);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 11);
+			LocalCache.AddCacheGameObject(element, Config.BOX);
 			break;
-			case 14:
+			case Config.LEVELUP:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject("GameResource/door", 14);				
+			bType = Resource.GetGameObject("GameResource/door", Config.LEVELUP);				
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 14);
+			LocalCache.AddCacheGameObject(element, Config.LEVELUP);
 			break;
-			case 12:
+			case Config.MAGIC_FRAGMENT:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject("GameResource/cystal", 12);		
+			bType = Resource.GetGameObject("GameResource/cystal", Config.MAGIC_FRAGMENT);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 12);
+			LocalCache.AddCacheGameObject(element, Config.MAGIC_FRAGMENT);
 			break;
-			case 15:
+			case Config.TREE:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/tree" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/tree", 15);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/tree" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/tree", Config.TREE);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 15);
+			LocalCache.AddCacheGameObject(element, Config.TREE);
 			break;
-			case 19:
+			case Config.STORE:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/store" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/store", 19);		
+			bType = Resource.GetGameObject( Config.currentWorld != 5 ? "GameResource/World" + Config.currentWorld + "/store" : "GameResource/World" + ( Config.currentLevel + 1 ) + "/store", Config.STORE);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 19);
+			LocalCache.AddCacheGameObject(element, Config.STORE);
 			break;
-			case 7:
+			case Config.ICE_TRAP:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject("GameResource/snow_trap", 7);		
+			bType = Resource.GetGameObject("GameResource/snow_trap", Config.ICE_TRAP);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 7);
+			LocalCache.AddCacheGameObject(element, Config.ICE_TRAP);
 			break;
-			case 9:
+			case Config.FIRE_TRAP:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject("GameResource/fire_trap", 9);		
+			bType = Resource.GetGameObject("GameResource/fire_trap", Config.FIRE_TRAP);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 9);
+			LocalCache.AddCacheGameObject(element, Config.FIRE_TRAP);
 			break;
-			case 8:
+			case Config.LIGHT_TRAP:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject("GameResource/light_trap", 8);		
+			bType = Resource.GetGameObject("GameResource/light_trap", Config.LIGHT_TRAP);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 8);
+			LocalCache.AddCacheGameObject(element, Config.LIGHT_TRAP);
 			break;
-			case 10:
+			case Config.DARK_TRAP:
 			//创建特定的GameObject
-			bType = Resource.GetGameObject("GameResource/dark_trap", 10);		
+			bType = Resource.GetGameObject("GameResource/dark_trap", Config.DARK_TRAP);		
 			element = Instantiate(bType, postion, bType.transform.rotation) as GameObject;
-			LocalCache.AddCacheGameObject(element, 10);
+			LocalCache.AddCacheGameObject(element, Config.DARK_TRAP);
 			break;
 			
 		}
