@@ -76,7 +76,7 @@ public class BaoxiangTrigger : MonoBehaviour
             ComponentFactory.soundManager.PlayOneShot(0);
 
             // The effect uses the chest's x and z with the role's height.
-            GameObject effNpc1 = Instantiate(Resources.Load("GameResource/chitexiao"), new Vector3(base.transform.position.x, ComponentFactory.inputManager.GetRoleObj().transform.position.y, base.transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0)))as GameObject;
+            GameObject effNpc1 = Instantiate(Resources.Load("GameResource/chitexiao"), new Vector3(transform.position.x, ComponentFactory.inputManager.GetRoleObj().transform.position.y, transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0)))as GameObject;
             Destroy(effNpc1, 2f);
             Destroy(this.gameObject);
         }

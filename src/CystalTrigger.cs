@@ -26,7 +26,7 @@ public class CystalTrigger : MonoBehaviour
 
             //播放宝箱音效
             ComponentFactory.soundManager.PlayOneShot(0);
-            GameObject effNpc1 = Instantiate(Resources.Load("GameResource/chitexiao"), new Vector3(base.transform.position.x, ComponentFactory.inputManager.GetRoleObj().transform.position.y, base.transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
+            GameObject effNpc1 = Instantiate(Resources.Load("GameResource/chitexiao"), new Vector3(transform.position.x, ComponentFactory.inputManager.GetRoleObj().transform.position.y, transform.position.z), Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
             Destroy(effNpc1, 2f);
             Destroy(this.gameObject);
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
@@ -93,11 +92,11 @@ public class MonsterAI : MonoBehaviour
 		// Seconds between wait windows, 8 to 15 (the upper bound of Random.Range with ints is
 		// exclusive).
 		this.delay = UnityEngine.Random.Range(8, 16);
-		this.animator = base.transform.GetComponent<Animator>();
+		this.animator = transform.GetComponent<Animator>();
 		this.stand();
 		// Movement starts 2.5 s after spawn; until Init runs, isBegin is false and FixedUpdate
 		// keeps the monster standing.
-		base.Invoke("Init", 2.5f);
+		Invoke("Init", 2.5f);
 	}
 
 	private void Init()
@@ -120,7 +119,7 @@ public class MonsterAI : MonoBehaviour
 						// time is reset to zero, not reduced, so at most one step is taken per
 						// FixedUpdate; leftover time is dropped.
 						if (this.time >= this.duration / this.fps) {
-							base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z + this.walkSpeed);
+							transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + this.walkSpeed);
 							this.moveCount--;
 							this.time = 0;
 						}
@@ -128,7 +127,7 @@ public class MonsterAI : MonoBehaviour
 					case RoleDirection.Back:
 						this.time += Time.deltaTime;
 						if (this.time >= this.duration / this.fps) {
-							base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z - this.walkSpeed);
+							transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - this.walkSpeed);
 							this.moveCount--;
 							this.time = 0;
 						}
@@ -136,7 +135,7 @@ public class MonsterAI : MonoBehaviour
 					case RoleDirection.Left:
 						this.time += Time.deltaTime;
 						if (this.time >= this.duration / this.fps) {
-							base.transform.position = new Vector3(base.transform.position.x - this.walkSpeed, base.transform.position.y, base.transform.position.z);
+							transform.position = new Vector3(transform.position.x - this.walkSpeed, transform.position.y, transform.position.z);
 							this.moveCount--;
 							this.time = 0;
 						}
@@ -144,7 +143,7 @@ public class MonsterAI : MonoBehaviour
 					case RoleDirection.Right:
 						this.time += Time.deltaTime;
 						if (this.time >= this.duration / this.fps) {
-							base.transform.position = new Vector3(base.transform.position.x + this.walkSpeed, base.transform.position.y, base.transform.position.z);
+							transform.position = new Vector3(transform.position.x + this.walkSpeed, transform.position.y, transform.position.z);
 							this.moveCount--;
 							this.time = 0;
 						}
@@ -154,33 +153,33 @@ public class MonsterAI : MonoBehaviour
 					this.isBegin = false;
 					// The deactivated monster is queued so it can be brought back later;
 					// StartBegin clears isIce for that.
-					Config.monsterObjQueue.Enqueue(base.gameObject);
-					base.gameObject.SetActive(false);
+					Config.monsterObjQueue.Enqueue(gameObject);
+					gameObject.SetActive(false);
 					GameObject iceBox = null;
 					switch (this.currentDirection) {
 					case RoleDirection.Front:
-						iceBox = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.frontRotation2) as GameObject;
+						iceBox = Instantiate(this.iceBoxPre, new Vector3(transform.position.x, this.iceBoxPre.transform.position.y, transform.position.z), this.frontRotation2) as GameObject;
 						break;
 					case RoleDirection.Back:
-						iceBox = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.backRotation2) as GameObject;
+						iceBox = Instantiate(this.iceBoxPre, new Vector3(transform.position.x, this.iceBoxPre.transform.position.y, transform.position.z), this.backRotation2) as GameObject;
 						break;
 					case RoleDirection.Left:
-						iceBox = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.leftRotation2) as GameObject;
+						iceBox = Instantiate(this.iceBoxPre, new Vector3(transform.position.x, this.iceBoxPre.transform.position.y, transform.position.z), this.leftRotation2) as GameObject;
 						break;
 					case RoleDirection.Right:
-						iceBox = UnityEngine.Object.Instantiate(this.iceBoxPre, new Vector3(base.transform.position.x, this.iceBoxPre.transform.position.y, base.transform.position.z), this.rightRotation2) as GameObject;
+						iceBox = Instantiate(this.iceBoxPre, new Vector3(transform.position.x, this.iceBoxPre.transform.position.y, transform.position.z), this.rightRotation2) as GameObject;
 						break;
 					}
 					// The ice box is registered under the cell key "x"+"z" so other movers treat
 					// the cell as occupied.
-					LocalCache.AddObject(Mathf.RoundToInt(base.transform.position.x).ToString() + Mathf.RoundToInt(base.transform.position.z).ToString(), iceBox);
+					LocalCache.AddObject(Mathf.RoundToInt(transform.position.x).ToString() + Mathf.RoundToInt(transform.position.z).ToString(), iceBox);
 				} else if (this.isMobao) {
 					this.isBegin = false;
 					GameObject obj = Resource.GetGameObject("Items/MoboItem", 204);
-					UnityEngine.Object.Instantiate(obj, new Vector3(base.transform.position.x, obj.transform.position.y, base.transform.position.z), obj.transform.rotation);
+					Instantiate(obj, new Vector3(transform.position.x, obj.transform.position.y, transform.position.z), obj.transform.rotation);
 					// Delayed destroy leaves 0.5 s before the object disappears; isBegin is
 					// already false so no further moves run.
-					UnityEngine.Object.Destroy(base.gameObject, 0.5f);
+					Destroy(gameObject, 0.5f);
 				} else {
 					this.isMoveOver = true;
 					this.JudgeObj();
@@ -206,16 +205,16 @@ public class MonsterAI : MonoBehaviour
 			case RoleDirection.Front:
 				// Cell keys are the rounded x and z concatenated; the neighbour is 10 units away
 				// along the facing axis.
-				this.targetObj = LocalCache.GetPostionObject(Mathf.RoundToInt(base.transform.position.x).ToString() + (Mathf.RoundToInt(base.transform.position.z) + 10).ToString());
+				this.targetObj = LocalCache.GetPostionObject(Mathf.RoundToInt(transform.position.x).ToString() + (Mathf.RoundToInt(transform.position.z) + 10).ToString());
 				break;
 			case RoleDirection.Back:
-				this.targetObj = LocalCache.GetPostionObject(Mathf.RoundToInt(base.transform.position.x).ToString() + (Mathf.RoundToInt(base.transform.position.z) - 10).ToString());
+				this.targetObj = LocalCache.GetPostionObject(Mathf.RoundToInt(transform.position.x).ToString() + (Mathf.RoundToInt(transform.position.z) - 10).ToString());
 				break;
 			case RoleDirection.Left:
-				this.targetObj = LocalCache.GetPostionObject((Mathf.RoundToInt(base.transform.position.x) - 10).ToString() + Mathf.RoundToInt(base.transform.position.z).ToString());
+				this.targetObj = LocalCache.GetPostionObject((Mathf.RoundToInt(transform.position.x) - 10).ToString() + Mathf.RoundToInt(transform.position.z).ToString());
 				break;
 			case RoleDirection.Right:
-				this.targetObj = LocalCache.GetPostionObject((Mathf.RoundToInt(base.transform.position.x) + 10).ToString() + Mathf.RoundToInt(base.transform.position.z).ToString());
+				this.targetObj = LocalCache.GetPostionObject((Mathf.RoundToInt(transform.position.x) + 10).ToString() + Mathf.RoundToInt(transform.position.z).ToString());
 				break;
 			}
 			if (this.targetObj != null) {
@@ -245,16 +244,16 @@ public class MonsterAI : MonoBehaviour
 				if (!this.isDirection && this.JudgeRoleAndMonsterDirection()) {
 					switch (this.currentDirection) {
 					case RoleDirection.Front:
-						this.targetObj = LocalCache.GetPostionObject(Mathf.RoundToInt(base.transform.position.x).ToString() + (Mathf.RoundToInt(base.transform.position.z) + 10).ToString());
+						this.targetObj = LocalCache.GetPostionObject(Mathf.RoundToInt(transform.position.x).ToString() + (Mathf.RoundToInt(transform.position.z) + 10).ToString());
 						break;
 					case RoleDirection.Back:
-						this.targetObj = LocalCache.GetPostionObject(Mathf.RoundToInt(base.transform.position.x).ToString() + (Mathf.RoundToInt(base.transform.position.z) - 10).ToString());
+						this.targetObj = LocalCache.GetPostionObject(Mathf.RoundToInt(transform.position.x).ToString() + (Mathf.RoundToInt(transform.position.z) - 10).ToString());
 						break;
 					case RoleDirection.Left:
-						this.targetObj = LocalCache.GetPostionObject((Mathf.RoundToInt(base.transform.position.x) - 10).ToString() + Mathf.RoundToInt(base.transform.position.z).ToString());
+						this.targetObj = LocalCache.GetPostionObject((Mathf.RoundToInt(transform.position.x) - 10).ToString() + Mathf.RoundToInt(transform.position.z).ToString());
 						break;
 					case RoleDirection.Right:
-						this.targetObj = LocalCache.GetPostionObject((Mathf.RoundToInt(base.transform.position.x) + 10).ToString() + Mathf.RoundToInt(base.transform.position.z).ToString());
+						this.targetObj = LocalCache.GetPostionObject((Mathf.RoundToInt(transform.position.x) + 10).ToString() + Mathf.RoundToInt(transform.position.z).ToString());
 						break;
 					}
 					if (this.targetObj != null) {
@@ -263,16 +262,16 @@ public class MonsterAI : MonoBehaviour
 					} else {
 						switch (this.currentDirection) {
 						case RoleDirection.Front:
-							base.transform.rotation = this.frontRotation;
+							transform.rotation = this.frontRotation;
 							break;
 						case RoleDirection.Back:
-							base.transform.rotation = this.backRotation;
+							transform.rotation = this.backRotation;
 							break;
 						case RoleDirection.Left:
-							base.transform.rotation = this.leftRotation;
+							transform.rotation = this.leftRotation;
 							break;
 						case RoleDirection.Right:
-							base.transform.rotation = this.rightRotation;
+							transform.rotation = this.rightRotation;
 							break;
 						}
 						// Commits to one full cell of steps in the current direction.
@@ -282,16 +281,16 @@ public class MonsterAI : MonoBehaviour
 				} else {
 					switch (this.currentDirection) {
 					case RoleDirection.Front:
-						base.transform.rotation = this.frontRotation;
+						transform.rotation = this.frontRotation;
 						break;
 					case RoleDirection.Back:
-						base.transform.rotation = this.backRotation;
+						transform.rotation = this.backRotation;
 						break;
 					case RoleDirection.Left:
-						base.transform.rotation = this.leftRotation;
+						transform.rotation = this.leftRotation;
 						break;
 					case RoleDirection.Right:
-						base.transform.rotation = this.rightRotation;
+						transform.rotation = this.rightRotation;
 						break;
 					}
 					this.moveCount = this.offset;
@@ -411,12 +410,12 @@ public class MonsterAI : MonoBehaviour
 			bool isRoleStop = ComponentFactory.inputManager.isRoleStop();
 			// Same yaw as the player means approaching from behind, so the monster turns to face
 			// the player.
-			if (Mathf.RoundToInt(base.transform.rotation.eulerAngles.y) - Mathf.RoundToInt(roleRotation.eulerAngles.y) == 0) {
-				base.transform.rotation = Quaternion.Euler(0f, Mathf.RoundToInt(roleRotation.eulerAngles.y) + 180, 0f);
+			if (Mathf.RoundToInt(transform.rotation.eulerAngles.y) - Mathf.RoundToInt(roleRotation.eulerAngles.y) == 0) {
+				transform.rotation = Quaternion.Euler(0f, Mathf.RoundToInt(roleRotation.eulerAngles.y) + 180, 0f);
 			} else
-			if (Mathf.Abs(Mathf.Abs(Mathf.RoundToInt(base.transform.rotation.eulerAngles.y)) - Mathf.Abs(Mathf.RoundToInt(roleRotation.eulerAngles.y))) == 90 || Mathf.Abs(Mathf.Abs(Mathf.RoundToInt(base.transform.rotation.eulerAngles.y)) - Mathf.Abs(Mathf.RoundToInt(roleRotation.eulerAngles.y))) == 270) {
+			if (Mathf.Abs(Mathf.Abs(Mathf.RoundToInt(transform.rotation.eulerAngles.y)) - Mathf.Abs(Mathf.RoundToInt(roleRotation.eulerAngles.y))) == 90 || Mathf.Abs(Mathf.Abs(Mathf.RoundToInt(transform.rotation.eulerAngles.y)) - Mathf.Abs(Mathf.RoundToInt(roleRotation.eulerAngles.y))) == 270) {
 				if (!isRoleStop) {
-					base.transform.rotation = Quaternion.Euler(0f, Mathf.RoundToInt(roleRotation.eulerAngles.y) + 180, 0f);
+					transform.rotation = Quaternion.Euler(0f, Mathf.RoundToInt(roleRotation.eulerAngles.y) + 180, 0f);
 				}
 			}
 			this.attack();
@@ -424,7 +423,7 @@ public class MonsterAI : MonoBehaviour
 			// GameOver2 leaves MainPlay, so FixedUpdate stops moving every monster until GameOver
 			// is set.
 			Config.currentMode = GameMode.GameOver2;
-			base.Invoke("TimerGameOver", 1f);
+			Invoke("TimerGameOver", 1f);
 		}
 	}
 
@@ -443,16 +442,16 @@ public class MonsterAI : MonoBehaviour
 		Vector3 position = ComponentFactory.inputManager.GetRoleObj().transform.position;
 		// Only exact rounded-coordinate matches count as alignment; there is no check for walls in
 		// between.
-		if (Mathf.RoundToInt(position.x) == Mathf.RoundToInt(base.transform.position.x)) {
-			if (position.z - base.transform.position.z > 0f) {
+		if (Mathf.RoundToInt(position.x) == Mathf.RoundToInt(transform.position.x)) {
+			if (position.z - transform.position.z > 0f) {
 				this.currentDirection = RoleDirection.Front;
 			} else {
 				this.currentDirection = RoleDirection.Back;
 			}
 			return true;
 		}
-		if (Mathf.RoundToInt(position.z) == Mathf.RoundToInt(base.transform.position.z)) {
-			if (position.x - base.transform.position.x > 0f) {
+		if (Mathf.RoundToInt(position.z) == Mathf.RoundToInt(transform.position.z)) {
+			if (position.x - transform.position.x > 0f) {
 				this.currentDirection = RoleDirection.Right;
 			} else {
 				this.currentDirection = RoleDirection.Left;

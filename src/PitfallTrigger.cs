@@ -21,7 +21,7 @@ public class PitfallTrigger : MonoBehaviour
 	{
 		// Instance ids registered as users pass too, whatever their tag.
 		if (LocalCache.IsUsed(col.gameObject.GetInstanceID()) || col.gameObject.tag == ElementTag.Box.ToString() || col.gameObject.tag == ElementTag.Person.ToString() || col.gameObject.tag == ElementTag.Stone.ToString() || col.gameObject.tag == ElementTag.Monster.ToString() || col.gameObject.tag == ElementTag.Boss1.ToString() || col.gameObject.tag == ElementTag.Boss2.ToString() || col.gameObject.tag == ElementTag.Boss3.ToString() || col.gameObject.tag == ElementTag.Boss4.ToString()) {
-			string selfTag = base.gameObject.tag;
+			string selfTag = gameObject.tag;
 			if (selfTag == ElementTag.FirePitfall.ToString()) {
 				// The trap is found once by tag and cached; with several traps of one tag,
 				// FindGameObjectWithTag returns any of them.
@@ -55,7 +55,7 @@ public class PitfallTrigger : MonoBehaviour
 			// exit removes one copy.
 			Config.curTrapList.Add(this.curObj);
 		} else if (col.gameObject.tag == ElementTag.FireItemSub.ToString() && this.curObj != null) {
-			string selfTag = base.gameObject.tag;
+			string selfTag = gameObject.tag;
 			if (selfTag == ElementTag.FirePitfall.ToString()) {
 				// curObj is set only by a prior qualifying entry on this pitfall; before that the
 				// trap was never hidden and the fire passes.
@@ -84,7 +84,7 @@ public class PitfallTrigger : MonoBehaviour
 	private void OnTriggerExit(Collider col)
 	{
 		if (LocalCache.IsUsed(col.gameObject.GetInstanceID()) || col.gameObject.tag == ElementTag.Person.ToString() || col.gameObject.tag == ElementTag.Monster.ToString() || col.gameObject.tag == ElementTag.Boss1.ToString() || col.gameObject.tag == ElementTag.Boss2.ToString() || col.gameObject.tag == ElementTag.Boss3.ToString() || col.gameObject.tag == ElementTag.Boss4.ToString() || col.gameObject.tag == ElementTag.Stone.ToString() || col.gameObject.tag == ElementTag.Box.ToString()) {
-			string selfTag = base.gameObject.tag;
+			string selfTag = gameObject.tag;
 			if (selfTag == ElementTag.FirePitfall.ToString()) {
 				LocalCache.AddObject(Mathf.RoundToInt(this.curObj.transform.position.x).ToString() + Mathf.RoundToInt(this.curObj.transform.position.z).ToString(), this.curObj);
 				this.curObj.SetActive(true);
